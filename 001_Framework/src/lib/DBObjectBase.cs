@@ -1,0 +1,9 @@
+using System.Data.SqlClient;
+
+namespace Framework.lib
+{
+    public class DBObjectBase
+    {
+        public DBObjectBase() { }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Framework.lib
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class ExcelClass
+    {
+        public ExcelClass()
+        {
+        }
+    }
+}

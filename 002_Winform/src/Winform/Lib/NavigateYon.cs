@@ -1,0 +1,4 @@
+namespace Winform.lib
+{
+	public enum NAVIGATEYON{FIRST, PREV, NEXT, LAST}
+}

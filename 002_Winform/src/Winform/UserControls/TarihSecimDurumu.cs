@@ -1,0 +1,11 @@
+using System;
+
+namespace Winform.UserControls
+{
+	public struct TarihSecimDurumu
+	{
+		public DateTime Tarih;
+		public int Secili;
+	}
+		
+	}

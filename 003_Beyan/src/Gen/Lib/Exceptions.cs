@@ -1,0 +1,14 @@
+using Framework;
+using Framework.lib;
+using Framework.lib.db;
+using Gen.Lib.baseLib;
+
+namespace Gen.Lib
+{
+    /// <summary>
+    /// Adds nothing to ExceptionsBase.
+    /// </summary>
+    public class Exceptions : ExceptionsBase
+    {
+    }
+}

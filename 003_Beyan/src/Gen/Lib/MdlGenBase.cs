@@ -1,0 +1,6 @@
+namespace Gen.Lib
+{
+    public class MdlGenBase
+    {
+    }
+}
