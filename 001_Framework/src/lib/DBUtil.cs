@@ -5,7 +5,7 @@ namespace Framework.lib
 {
     public enum PROVIDERTYPE { SQL,ACCESS,POSTGRE}
 
-    public enum HATADURUMU {HATAYOK,UYARI,HATAVAR }
+    public enum HATADURUMU {HATAYOK,UYARI,HATAVAR,hata_zorunlu_alan,hata_degerlidegil }
     public enum ERRORCODES { TANIMSIZ, ZORUNLUALAN, GECERSIZVERIFORMATI, VERIALANASIGMIYOR }
 
     public enum INSERTUPDATEDELETE { TANIMSIZ=-1 , INSERT, UPDATE, DELETE }

@@ -15,6 +15,12 @@ namespace Framework.yetki
         [System.ComponentModel.Description("Güncelleme")]
         UPDATE,
         [System.ComponentModel.Description("Silme")]
-        DELETE
+        DELETE,
+        [System.ComponentModel.Description("Form Açma")]
+        FORM_OPEN,
+        [System.ComponentModel.Description("Okuma")]
+        OKU,
+        [System.ComponentModel.Description("Yetki Ekleme")]
+        YETKI_EKLE
     }
 }

@@ -6,8 +6,6 @@ using Beyan.Lib;
 
 using Framework.lib;
 using Winform.lib;
-using Winform.lib.Controls;
-using Winform.lib.Controls.SpecialControls;
 
 namespace Beyan
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Data;
 using Framework.lib;
 using System.Xml;
-using Framework.lib.Back;
 using Framework.yetki;
 
 namespace Framework.lib.sms

@@ -271,7 +271,7 @@ namespace Winform.lib
             if (!Framework.yetki.Yetkilendirme.GetYetki(yetkiKey, YETKI_TIPI.FORM_OPEN))
             {
                 message.AddError("Yetkisiz kullanıcı", "");
-                message.HataDurumu = HATADURUMU.ERROR;
+                message.HataDurumu = HATADURUMU.HATAVAR;
                 return;
             }
 
@@ -970,7 +970,7 @@ namespace Winform.lib
                 yeni = true;
             }
             
-            if (controlForm(mainForm, this.txtIDControl.Text) == HATADURUMU.ERROR)
+            if (controlForm(mainForm, this.txtIDControl.Text) == HATADURUMU.HATAVAR)
             {
                 MessageBox.Show("Kayıt Yapılamadı. : " +  message.getMessage());
                 return;
@@ -1236,11 +1236,11 @@ namespace Winform.lib
                 this.OnControls(this, e);
                 if (e.Cancel)
                 {
-                    return HATADURUMU.ERROR;
+                    return HATADURUMU.HATAVAR;
                 }
             }
 
-            HATADURUMU hata = HATADURUMU.NOMAL;
+            HATADURUMU hata = HATADURUMU.HATAYOK;
 
             ArrayList tumKontroller = new ArrayList();
             WinUtil.GetAllControls(tumKontroller, mainControl, true, false);
@@ -1249,9 +1249,9 @@ namespace Winform.lib
             {
                 IUserControl ctrl = (IUserControl)tumKontroller[x];
 
-                if (ctrl.Kontrol() != HATADURUMU.NOMAL)
+                if (ctrl.Kontrol() != HATADURUMU.HATAYOK)
                 {
-                    hata = HATADURUMU.ERROR;
+                    hata = HATADURUMU.HATAVAR;
                     this.message.AddError(ctrl.ErrorString);
                     ctrl.ErrorString = "";
                 }

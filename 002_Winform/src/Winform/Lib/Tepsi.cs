@@ -2,7 +2,6 @@ using System;
 using DataDynamics.ActiveReports.Export.Pdf;
 using System.Drawing.Printing;
 using Framework.lib;
-using Winform.pencere;
 using DataDynamics.ActiveReports;
 using System.Data.SqlClient;
 using System.Transactions;

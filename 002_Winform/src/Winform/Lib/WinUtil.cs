@@ -22,7 +22,7 @@ namespace Winform.lib
 		/// <summary>
 		/// Ana formdaki tüm controllerlari recursive olarak getirir
 		/// </summary>
-		public static void GetAllControls( ArrayList allControls, Control ctrl, bool onlyUC, bool gridDahil )
+		public static void GetAllControls( ArrayList allControls, Control ctrl, bool onlyUC = false, bool gridDahil = false )
 		{
 		
 			for( int i = 0; i <= ctrl.Controls.Count - 1; i++ )

@@ -247,7 +247,7 @@ namespace Winform.UserControls
         public HATADURUMU Kontrol()
         {
             // A checkbox always has a valid value, so there is nothing to report.
-            return HATADURUMU.hata_yok;
+            return HATADURUMU.HATAYOK;
         }
     }
 }

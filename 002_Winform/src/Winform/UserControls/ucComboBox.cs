@@ -785,7 +785,7 @@ namespace Winform.UserControls
         /// </summary>
         public HATADURUMU Kontrol()
         {
-            Framework.lib.HATADURUMU hata = Framework.lib.HATADURUMU.hata_yok;
+            Framework.lib.HATADURUMU hata = Framework.lib.HATADURUMU.HATAYOK;
             if (Mandatory == true && ValueData == "")
             {
                 errorString += "Zorunlu alan : " + label1.Text + "\r";

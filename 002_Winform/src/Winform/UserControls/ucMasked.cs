@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using Framework.lib;
 using Winform.lib;
-using Winform.pencere;
 
 namespace Winform.UserControls
 {
@@ -531,7 +530,7 @@ namespace Winform.UserControls
 
         public HATADURUMU Kontrol()
         {
-            HATADURUMU hatadurumu = HATADURUMU.hata_yok;
+            HATADURUMU hatadurumu = HATADURUMU.HATAYOK;
 
             if ((maskedType == enumMaskedType.numeric) ||
                     (maskedType == enumMaskedType.decimal_))

@@ -490,7 +490,7 @@ namespace Winform.UserControls
         /// </summary>
         public Framework.lib.HATADURUMU Kontrol() 
 		{ 
-			Framework.lib.HATADURUMU hata = Framework.lib.HATADURUMU.hata_yok;
+			Framework.lib.HATADURUMU hata = Framework.lib.HATADURUMU.HATAYOK;
 			if (Mandatory == true && ValueData == "")
 			{
 				errorString += "Zorunlu alan : " + label1.Text + "\r";

@@ -70,7 +70,7 @@ namespace beyan.Forms
 
             // On a setup error, return before any handlers are wired and before Refresh, so no
             // event can reach a half-built form.
-            if (clsForm.message.HataDurumu == HATADURUMU.HATA)
+            if (clsForm.message.HataDurumu == HATADURUMU.HATAVAR)
             {
                 MessageBox.Show(clsForm.message.getMessage());
                 CloseMe = true;

@@ -100,7 +100,7 @@ namespace Beyan.Forms
             // 
             // ucGrid1
             // 
-            this.ucGrid1.currentRowIndex = ((long)(-1));
+            this.ucGrid1.currentRowIndex = -1;
             this.ucGrid1.DataMember = null;
             this.ucGrid1.DecimalDortDigit = false;
             this.ucGrid1.Dock = System.Windows.Forms.DockStyle.Fill;

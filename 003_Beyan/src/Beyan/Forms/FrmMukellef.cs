@@ -49,7 +49,7 @@ namespace Beyan.Forms
 
             // Index 1 names the details tab that the form switches to when editing.
             clsForm = new ClsForm(this, this.txtMKL_ID, toolStrip1, ucGrid1, Beyan.Lib.Mukellef.SelectSql(), tabControl1, 1, "public", AppSettings.MainDB);
-            if (clsForm.message.HataDurumu == HATADURUMU.HATA) {
+            if (clsForm.message.HataDurumu == HATADURUMU.HATAVAR) {
                 MessageBox.Show(clsForm.message.getMessage());
                 // Setting CloseMe also disables the toolbar, so no action can run on a form that
                 // failed to initialise.

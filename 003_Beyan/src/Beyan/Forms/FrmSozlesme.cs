@@ -288,7 +288,7 @@ namespace Beyan.Forms
             this.txtSOZ_BASLANGIC.Location = new System.Drawing.Point(25, 76);
             this.txtSOZ_BASLANGIC.Mandatory = true;
             this.txtSOZ_BASLANGIC.Mask = "00/00/0000";
-            this.txtSOZ_BASLANGIC.maskedType = Winform.UserControls.ucMasked.enumMaskedType.dttm;
+            this.txtSOZ_BASLANGIC.maskedType = Winform.UserControls.ucMasked.enumMaskedType.date;
             this.txtSOZ_BASLANGIC.MaxMinControl = false;
             this.txtSOZ_BASLANGIC.MaxValue = 0;
             this.txtSOZ_BASLANGIC.MinValue = 0;
@@ -325,7 +325,7 @@ namespace Beyan.Forms
             this.txtSOZ_BITIS.Location = new System.Drawing.Point(238, 76);
             this.txtSOZ_BITIS.Mandatory = false;
             this.txtSOZ_BITIS.Mask = "00/00/0000";
-            this.txtSOZ_BITIS.maskedType = Winform.UserControls.ucMasked.enumMaskedType.dttm;
+            this.txtSOZ_BITIS.maskedType = Winform.UserControls.ucMasked.enumMaskedType.date;
             this.txtSOZ_BITIS.MaxMinControl = false;
             this.txtSOZ_BITIS.MaxValue = 0;
             this.txtSOZ_BITIS.MinValue = 0;
@@ -869,7 +869,7 @@ namespace Beyan.Forms
 
             // If ClsForm reports an error, the form stops here before any event handler is
             // attached. CloseMe also disables the toolbar, which leaves the screen inert.
-            if (clsForm.message.HataDurumu == HATADURUMU.ERROR)
+            if (clsForm.message.HataDurumu == HATADURUMU.HATAVAR)
             {
                 MessageBox.Show(clsForm.message.getMessage());
                 CloseMe = true;

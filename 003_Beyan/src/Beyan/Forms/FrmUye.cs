@@ -525,7 +525,7 @@ namespace Beyan.Forms
                                   AppSettings.MainDB);
             // If ClsForm could not initialise, the form shows the error and disables its toolbar
             // through CloseMe instead of continuing with a half-built state.
-            if (clsForm.message.HataDurumu == HATADURUMU.HATA)
+            if (clsForm.message.HataDurumu == HATADURUMU.HATAVAR)
             {
                 MessageBox.Show(clsForm.message.getMessage());
                 CloseMe = true;

@@ -19,7 +19,7 @@ namespace Beyan.Lib
             DBConnectParams lwPosDBConnectParams = new DBConnectParams();
             lwPosDBConnectParams.UserName = "admin";
             lwPosDBConnectParams.DBName = ConfigurationSettings.AppSettings["dbpath"];
-            lwPosDBConnectParams.ProviderType = PROVIDERTYPE.SQLSERVER;
+            lwPosDBConnectParams.ProviderType = PROVIDERTYPE.SQL;
 
             return lwPosDBConnectParams;
         }

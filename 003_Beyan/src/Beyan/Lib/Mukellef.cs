@@ -2,7 +2,6 @@ using System;
 using Framework.lib; 
 using System.Data.SqlClient; 
 using Beyan.Lib.baseLib;
-using Winform.res.resBeyan;
 using Gen.Lib;
 
 namespace  Beyan.Lib 

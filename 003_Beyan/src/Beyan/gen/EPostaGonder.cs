@@ -1,4 +1,3 @@
-using Framework.lib.db;
 using Framework.lib;
 using Sys.Lib;
 using System;

@@ -1,7 +1,6 @@
 using Framework;
 using Framework.lib;
 using System;
-using Framework.lib.db;
 using Gen.Lib.baseLib;
 
 namespace Gen.Lib

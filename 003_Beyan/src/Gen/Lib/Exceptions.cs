@@ -1,6 +1,5 @@
 using Framework;
 using Framework.lib;
-using Framework.lib.db;
 using Gen.Lib.baseLib;
 
 namespace Gen.Lib

@@ -1,7 +1,6 @@
 using System;
 using Framework;
 using Framework.lib;
-using Framework.lib.db;
 using Gen.Lib.baseLib;
 
 namespace Gen.Lib

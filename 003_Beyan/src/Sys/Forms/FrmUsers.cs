@@ -54,7 +54,7 @@ namespace Sys.Forms
 
             clsForm = new ClsForm(this, this.txtUSER_ID, this.toolStrip1, this.ucGrid1, Sys.Lib.Users.SelectSql(), this.tabControl1,1, "public", AppSettings.MainDB);
 
-            if (clsForm.message.HataDurumu == Framework.lib.HATADURUMU.HATALI)
+            if (clsForm.message.HataDurumu == Framework.lib.HATADURUMU.HATAVAR)
             {
                 MessageBox.Show(clsForm.message.getMessage());
                 this.CloseMe = true;

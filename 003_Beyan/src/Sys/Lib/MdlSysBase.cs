@@ -1,9 +1,5 @@
 using Framework;
 using Framework.lib;
-using Framework.lib.web;
-using Framework.lib.db;
-using Framework.lib.db.DataBasePoolingManaged;
-using Framework.lib.db.sql;
 
 namespace Sys.Lib
 {

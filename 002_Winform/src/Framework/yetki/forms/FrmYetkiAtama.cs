@@ -543,23 +543,23 @@ namespace Framework.yetki.forms
 		/// </summary>
 		YETKI_DURUMU getDeger(int userID, int grupID, ucCheckBoxGraph chk)
 		{
-			YETKI_DURUMU y = YETKI_DURUMU.BILINMIYOR;
+			YETKI_DURUMU y = YETKI_DURUMU.TANIMSIZ;
 			switch (chk.CheckedState)
 			{
 				case ucCheckBoxGraph.CHECKSTATE.Ok:
 					if (userID != 0)
-						y = YETKI_DURUMU.VERILDI;
+						y = YETKI_DURUMU.USER_GRANTED;
 					else
-						y = YETKI_DURUMU.VERILDI_GRUP;
+						y = YETKI_DURUMU.GRUP_GRANTED;
 					break;
 				case ucCheckBoxGraph.CHECKSTATE.Cancel:
 					if (userID != 0)
-						y = YETKI_DURUMU.YASAKLANDI;
+						y = YETKI_DURUMU.USER_DENIED;
 					else
-						y = YETKI_DURUMU.YASAKLANDI_GRUP;
+						y = YETKI_DURUMU.GRUP_DENIED;
 					break;
 				case ucCheckBoxGraph.CHECKSTATE.UnChecked:
-					y = YETKI_DURUMU.BILINMIYOR;
+					y = YETKI_DURUMU.TANIMSIZ;
 					break;
 			}
 			return y;
@@ -656,27 +656,27 @@ namespace Framework.yetki.forms
 
 		void chkDelete_Click(object sender, EventArgs e)
 		{
-			chkClick(chkDelete, YETKI_TIPI.SILME);
+			chkClick(chkDelete, YETKI_TIPI.DELETE);
 		}
 
 		void chkUpdate_Click(object sender, EventArgs e)
 		{
-			chkClick(chkUpdate, YETKI_TIPI.BILGI_DEGISTIR);
+			chkClick(chkUpdate, YETKI_TIPI.UPDATE);
 		}
 
 		void chkInsert_Click(object sender, EventArgs e)
 		{
-			chkClick(chkInsert, YETKI_TIPI.BILGI_YAZ);
+			chkClick(chkInsert, YETKI_TIPI.INSERT);
 		}
 
 		void chkEnabled_Click(object sender, EventArgs e)
 		{
-			chkClick(chkEnabled, YETKI_TIPI.ETKIN);
+			chkClick(chkEnabled, YETKI_TIPI.ENABLED);
 		}
 
 		void chkVisible_Click(object sender, EventArgs e)
 		{
-			chkClick(chkVisible, YETKI_TIPI.GORUNUR);
+			chkClick(chkVisible, YETKI_TIPI.VISIBLE);
 		}
 
 		/// <summary>
@@ -687,15 +687,15 @@ namespace Framework.yetki.forms
 		{
 			switch (durum)
 			{
-				case YETKI_DURUMU.YASAKLANDI:
-				case YETKI_DURUMU.YASAKLANDI_GRUP:
+				case YETKI_DURUMU.USER_DENIED:
+				case YETKI_DURUMU.GRUP_DENIED:
 					chk.CheckedState = ucCheckBoxGraph.CHECKSTATE.Cancel;
 					break;
-				case YETKI_DURUMU.VERILDI:
-				case YETKI_DURUMU.VERILDI_GRUP:
+				case YETKI_DURUMU.USER_GRANTED:
+				case YETKI_DURUMU.GRUP_GRANTED:
 					chk.CheckedState = ucCheckBoxGraph.CHECKSTATE.Ok;
 					break;
-				case YETKI_DURUMU.BILINMIYOR:
+				case YETKI_DURUMU.TANIMSIZ:
 				default:
 					chk.CheckedState = ucCheckBoxGraph.CHECKSTATE.UnChecked;
 					break;
@@ -751,9 +751,9 @@ namespace Framework.yetki.forms
 				txtYT_PARENT_ID.AddValue = "";
 				txtYT_PARENT_ID.Text = "";
 			}
-			YETKI_DURUMU d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.GORUNUR);
+			YETKI_DURUMU d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.VISIBLE);
 			setChkState(chkVisible, d);
-			d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.ETKIN);
+			d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.ENABLED);
 			setChkState(chkEnabled, d);
 			// Only menu definitions have insert, update and delete rights; for other types these
 			// controls are hidden and keep whatever state they had.
@@ -765,11 +765,11 @@ namespace Framework.yetki.forms
 				lblInsert.Visible = true;
 				lblUpdate.Visible = true;
 				lblDelete.Visible = true;
-				d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.BILGI_YAZ);
+				d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.INSERT);
 				setChkState(chkInsert, d);
-				d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.BILGI_DEGISTIR);
+				d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.UPDATE);
 				setChkState(chkUpdate, d);
-				d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.SILME);
+				d = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.DELETE);
 				setChkState(chkDelete, d);
 			}
 			else
@@ -839,19 +839,19 @@ namespace Framework.yetki.forms
 				string imageKey = "undefined";
 				switch (durum)
 				{
-					case YETKI_DURUMU.YASAKLANDI:
+					case YETKI_DURUMU.USER_DENIED:
 						imageKey = "denied";
 						break;
-					case YETKI_DURUMU.YASAKLANDI_GRUP:
+					case YETKI_DURUMU.GRUP_DENIED:
 						imageKey = "groupdenied";
 						break;
-					case YETKI_DURUMU.BILINMIYOR:
+					case YETKI_DURUMU.TANIMSIZ:
 						imageKey = "undefined";
 						break;
-					case YETKI_DURUMU.VERILDI_GRUP:
+					case YETKI_DURUMU.GRUP_GRANTED:
 						imageKey = "groupgranted";
 						break;
-					case YETKI_DURUMU.VERILDI:
+					case YETKI_DURUMU.USER_GRANTED:
 						imageKey = "granted";
 						break;
 				}
@@ -960,13 +960,13 @@ namespace Framework.yetki.forms
 				int yetkiTanimID = DataUtil.zeroOrInt(n.Name);
 				YetkiTanim t = new YetkiTanim();
 				t.ID = yetkiTanimID;
-				int ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.GORUNUR, yetkiVisible);
-				ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.ETKIN, yetkiEnabled);
+				int ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.VISIBLE, yetkiVisible);
+				ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.ENABLED, yetkiEnabled);
 				if (t.Tur == YETKI_BILESEN_TURU.MENU)
 				{
-					ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.BILGI_YAZ, yetkiInsert);
-					ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.BILGI_DEGISTIR, yetkiUpdate);
-					ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.SILME, yetkiDelete);
+					ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.INSERT, yetkiInsert);
+					ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.UPDATE, yetkiUpdate);
+					ret = Yetkilendirme.YetkiKaydet(currentUserID, currentGrupID, yetkiTanimID, YETKI_TIPI.DELETE, yetkiDelete);
 				}
 				// ret holds only the last save for this node: SILME for menus, ETKIN otherwise.
 				if (ret < 0)
@@ -1001,11 +1001,11 @@ namespace Framework.yetki.forms
 				MessageBox.Show("Kullanıcı ya da grup seçmelisiniz!");
 				return;
 			}
-			YETKI_DURUMU visible = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.GORUNUR);
-			YETKI_DURUMU enabled = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.ETKIN);
-			YETKI_DURUMU insert = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.BILGI_YAZ);
-			YETKI_DURUMU update = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.BILGI_DEGISTIR);
-			YETKI_DURUMU delete = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.SILME);
+			YETKI_DURUMU visible = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.VISIBLE);
+			YETKI_DURUMU enabled = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.ENABLED);
+			YETKI_DURUMU insert = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.INSERT);
+			YETKI_DURUMU update = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.UPDATE);
+			YETKI_DURUMU delete = Yetkilendirme.GetYetkiDurumu(currentUserID, currentGrupID, currentYetkiTanimID, YETKI_TIPI.DELETE);
 			TopluYetki(yNode, visible, enabled, insert, update, delete);
 		}
 
@@ -1014,25 +1014,25 @@ namespace Framework.yetki.forms
 		/// </summary>
 		void mnuSetGrantedAll_Click(object sender, EventArgs e)
 		{
-			YETKI_DURUMU verildi = YETKI_DURUMU.VERILDI;
+			YETKI_DURUMU verildi = YETKI_DURUMU.USER_GRANTED;
 			if (currentUserID == 0)
-				verildi = YETKI_DURUMU.VERILDI_GRUP;
+				verildi = YETKI_DURUMU.GRUP_GRANTED;
 			TreeNode yNode = treeYetkiTanim.SelectedNode;
 			TopluYetki(yNode, verildi, verildi, verildi, verildi, verildi);
 		}
 
 		void mnuSetDeniedAll_Click(object sender, EventArgs e)
 		{
-			YETKI_DURUMU yasak = YETKI_DURUMU.YASAKLANDI;
+			YETKI_DURUMU yasak = YETKI_DURUMU.USER_DENIED;
 			if (currentUserID == 0)
-				yasak = YETKI_DURUMU.YASAKLANDI_GRUP;
+				yasak = YETKI_DURUMU.GRUP_DENIED;
 			TreeNode yNode = treeYetkiTanim.SelectedNode;
 			TopluYetki(yNode, yasak, yasak, yasak, yasak, yasak);
 		}
 
 		void mnuSetUndefinedAll_Click(object sender, EventArgs e)
 		{
-			YETKI_DURUMU b = YETKI_DURUMU.BILINMIYOR;
+			YETKI_DURUMU b = YETKI_DURUMU.TANIMSIZ;
 			TreeNode yNode = treeYetkiTanim.SelectedNode;
 			TopluYetki(yNode, b, b, b, b, b);
 		}

@@ -41,7 +41,7 @@ namespace Framework.yetki.forms
             cboGRUP_ODA_ID.LoadData(new Oda(), false);
            
             clsForm = new ClsForm(this, txtGRUP_ID, toolStrip1, ucGrid1, GrupBase.SelectSql(), tabControl1, 1, "public", AppSettings.MainDB);
-            if (clsForm.message.HataDurumu == HATADURUMU.Error)
+            if (clsForm.message.HataDurumu == HATADURUMU.HATAVAR)
             {
                 MessageBox.Show(clsForm.message.getMessage());
                 CloseMe = true;
