@@ -76,6 +76,8 @@ namespace beyan.Forms
             {
                 Sonuc = 1;
                 AppParams.CurrentUser = user;
+                Framework.yetki.User.CurrentUser = new Framework.yetki.User();
+                Framework.yetki.User.CurrentUser.Load(user.ID);
                 Close();
                 return;
             }
