@@ -73,7 +73,7 @@ namespace beyan.Forms
             DBObject.CloseDB(ref DBObject.dbGen);
             if (Sonuc < 0)
             {
-                Ok = fu.CopyFile(yedek, "sorunlu" + yedek);
+                Ok = fu.CopyFile(yedek, System.IO.Path.Combine(System.IO.Path.GetDirectoryName(yedek), "sorunlu" + System.IO.Path.GetFileName(yedek)));
                 if (Ok)
                 {
                     Sonuc = fu.DeleteFile(AppSettings.MainDB.DBName);

@@ -1,0 +1,16 @@
+/*
+ * Database version 3 -> 4: settings per user and key (GEN_SETTINGS).
+ * Sent by Versiyon.UpdateDBVer as one batch (no GO).
+ */
+CREATE TABLE GEN_SETTINGS (
+    SETTINGS_ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    SETTINGS_USER_ID int NOT NULL,
+    SETTINGS_KEY nvarchar(100) NOT NULL,
+    SETTINGS_VALUE nvarchar(max) NULL,
+    SETTINGS_ACIKLAMA nvarchar(400) NULL,
+    SETTINGS_OLUSTURAN nvarchar(128) NULL DEFAULT SUSER_SNAME(),
+    SETTINGS_OLUSTURMA datetime NULL DEFAULT GETDATE(),
+    SETTINGS_GUNCELLEYEN nvarchar(128) NULL,
+    SETTINGS_GUNCELLEME datetime NULL,
+    UNIQUE (SETTINGS_USER_ID, SETTINGS_KEY)
+)
