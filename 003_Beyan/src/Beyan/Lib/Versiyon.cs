@@ -5,7 +5,6 @@
 using System;
 using System.IO;
 using System.Reflection;
-using System.Windows.Forms;
 using Framework.lib;
 
 namespace Beyan.Lib
@@ -53,7 +52,7 @@ namespace Beyan.Lib
         {
             for (int v = fromVer + 1; v <= toVer; v++)
             {
-                string dosya = Path.Combine(Path.Combine(Application.StartupPath, "db"), "update_" + v + ".sql");
+                string dosya = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "db"), "update_" + v + ".sql");
                 if (!File.Exists(dosya))
                 {
                     HataMesaji = dosya + " bulunamadı";
