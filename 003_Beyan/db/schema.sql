@@ -311,7 +311,8 @@ CREATE TABLE SYS_BIRIM (
 )
 GO
 
--- Program users: the columns of Sys.Lib.UsersBase (003) and Framework.yetki UsersBase (001)
+-- Program users: the columns of Sys.Lib.UsersBase (003) and Framework.yetki UsersBase (001).
+-- Users saved by the program's user screen (003) belong to the one office, SYS_ODA 1.
 CREATE TABLE SYS_USERS (
     USER_ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     USER_LOGIN_NAME nvarchar(100) NOT NULL UNIQUE,
@@ -319,7 +320,7 @@ CREATE TABLE SYS_USERS (
     USER_PASSWORD nvarchar(200) NULL,
     USER_AKTIF int NOT NULL DEFAULT 1,
     USER_YETKI_TIP int NOT NULL DEFAULT 0,
-    USER_ODA_ID int NULL,
+    USER_ODA_ID int NULL DEFAULT 1,
     USER_BIRIM_ID int NULL,
     USER_KISI_ID int NULL,
     USER_NOTLAR nvarchar(max) NULL,
