@@ -1456,7 +1456,7 @@ def create_table(toks, sess):
             if j < len(d) and d[j].t == "(":
                 j = _close(d, j) + 1
         typ = join_sp(d[tstart:j]).replace(" (", "(") if j > tstart else "NVARCHAR(MAX)"
-        typ = typ.replace("[", "").replace("]", "")
+        typ = re.sub(r"(?i)\(\s*max\s*\)", "(-1)", typ.replace("[", "").replace("]", ""))
         ti = type_info(typ)
         parts = []
         is_ident = False
@@ -1488,8 +1488,13 @@ def create_table(toks, sess):
                     expr = d[j + 1:k]
                     j = k + 1
                 else:
-                    expr = [d[j]]
-                    j += 1
+                    k = j + 1
+                    if d[j].t in ("-", "+"):
+                        k = j + 2
+                    elif k < len(d) and d[k].t == "(":
+                        k = _close(d, k) + 1
+                    expr = d[j:k]
+                    j = k
                 parts.append("DEFAULT (%s)" % tr.plus(expr))
                 continue
             if u == "PRIMARY":
@@ -1669,6 +1674,21 @@ def alter_table(toks, sess):
                 raise map_error(e, sess)
         return
     if w == "DROP":
+        kind = rest[1].u if len(rest) > 1 else ""
+        names = rest[2:] if kind in ("COLUMN", "CONSTRAINT") else rest[1:]
+        if names and names[0].u == "IF":
+            names = names[2:]
+        for a in _args(names):
+            if not a:
+                continue
+            n = unq(a[-1])
+            try:
+                if kind == "CONSTRAINT":
+                    c.execute("DROP INDEX IF EXISTS %s" % qi("uqc_" + n))
+                else:
+                    c.execute("ALTER TABLE %s DROP COLUMN %s" % (qi(table), qi(n)))
+            except sqlite3.Error as e:
+                raise map_error(e, sess)
         return
     if w == "ALTER" and len(rest) > 2 and rest[1].u == "COLUMN":
         return

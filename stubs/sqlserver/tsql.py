@@ -262,6 +262,8 @@ class Parser:
                         cont = True
                     elif u == "WITH" and first in ("SELECT", "INSERT", "UPDATE", "DELETE", "CREATE", "ALTER") :
                         cont = True
+                    elif first == "ALTER" and u in ("DROP", "SET", "ALTER"):
+                        cont = True
                     elif u in ("TRAN", "TRANSACTION"):
                         cont = True
                     elif first == "WITH" and u in ("SELECT", "INSERT", "UPDATE", "DELETE"):
