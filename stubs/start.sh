@@ -7,7 +7,7 @@ ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 dotnet build "$ROOT/Beyan.sln" -v q -nologo
 BIN="$ROOT/003_Beyan/bin/Debug/net48"
 cd "$BIN"
-python3 "$ROOT/stubs/sqlserver/server.py" --port 1433 --dir "$BIN" &
+bash "$ROOT/stubs/sqlserver/start.sh" 1433 "$BIN" &
 SQL_PID=$!
 trap 'kill $SQL_PID 2>/dev/null' EXIT
 export PATH="$ROOT/stubs/tools:$PATH"

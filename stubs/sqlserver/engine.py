@@ -477,11 +477,12 @@ class Logins:
                 c.close()
 
     def check(self, name, password):
+        # known logins need their password; admin and unknown logins get in with an empty one
+        if (name or "").lower() == "admin" and password == "":
+            return True
         r = self._do("SELECT password FROM syslogins WHERE name = ?", (name,))
         if not r:
-            return True
-        if name.lower() == "admin" and password == "":
-            return True
+            return password == ""
         return (r[0][0] or "") == password
 
     def add(self, name, password, db):
@@ -553,8 +554,21 @@ class Session:
         if self.conn is not None:
             self.close()
         self.conn = open_db(path, self)
+        self.path = path
+        self.ino = _ino(path)
         self.dbname = dbname
+        self.schema_ver = None
         self.load_schema()
+
+    def check_file(self):
+        """Reopens the database when its file was replaced (the program restores backups by copying)."""
+        path = getattr(self, "path", None)
+        if path is None:
+            return
+        ino = _ino(path)
+        if ino is not None and ino != self.ino:
+            self.trancount = 0
+            self.use(self.dbname)
 
     def close(self):
         if self.conn is not None:
@@ -630,6 +644,7 @@ class Session:
             scope["vars"].update(params)
             scope["types"].update(ptypes or {})
         try:
+            self.check_file()
             self.load_schema()
             stmts = Parser(tokenize(text)).statements()
             self.run(stmts, scope)
@@ -659,6 +674,7 @@ class Session:
         self.out = res
         self.scope_identity = None
         try:
+            self.check_file()
             self.load_schema()
             rv = self.call_proc(name, [(p[0], p[1]) for p in params], {"vars": {}, "types": {}})
             res.add("ret", rv or 0)
@@ -835,7 +851,6 @@ class Session:
                 self.trancount = 1
                 raise map_error(e, self)
             self.out.add("tran", 9, self.tran_id, None)
-            self.checkpoint()
         self.done()
 
     def rollback(self, toks):
@@ -848,12 +863,6 @@ class Session:
         self.trancount = 0
         self.out.add("tran", 10, self.tran_id, None)
         self.done()
-
-    def checkpoint(self):
-        try:
-            self.conn.execute("PRAGMA wal_checkpoint(PASSIVE)").fetchall()
-        except sqlite3.Error:
-            pass
 
     # -- variables and options
     def declare(self, toks, scope):
@@ -992,8 +1001,6 @@ class Session:
             self.identity = cur.lastrowid
             self.scope_identity = cur.lastrowid
         self.rowcount = n
-        if not self.conn.in_transaction:
-            self.checkpoint()
         self.done(n)
 
     # -- EXEC
@@ -1808,6 +1815,15 @@ def open_db(path, sess):
     c.execute("PRAGMA foreign_keys = ON")
     c.execute("PRAGMA busy_timeout = %d" % BUSY_MS)
     if path != ":memory:":
-        c.execute("PRAGMA journal_mode = WAL").fetchall()
+        # a rollback journal keeps the whole database in its one file, which the program copies
+        c.execute("PRAGMA journal_mode = DELETE").fetchall()
         c.execute("PRAGMA synchronous = NORMAL")
     return c
+
+
+def _ino(path):
+    try:
+        st = os.stat(path)
+        return (st.st_dev, st.st_ino)
+    except OSError:
+        return None

@@ -58,7 +58,7 @@ class Server:
                 os.makedirs(d, exist_ok=True)
             dst = sqlite3.connect(path)
             mem.backup(dst)
-            dst.execute("PRAGMA journal_mode = WAL").fetchall()
+            dst.execute("PRAGMA journal_mode = DELETE").fetchall()
             dst.close()
             log("created database", path)
 

@@ -660,10 +660,8 @@ class Translator:
                 out.append(t.t)
                 i += 1
                 continue
-            if t.k == "op" and t.t == "+":
-                out.append("+")
-                i += 1
-                continue
+            if t.k == "op" and t.t == "&" and (_is_text_operand(toks[i - 1:i], ctx) or _is_text_operand(toks[i + 1:i + 2], ctx)):
+                raise SqlError(402, "The data types nvarchar and nvarchar are incompatible in the '&' operator.")
             out.append(t.t)
             i += 1
         res = self._join(out)
