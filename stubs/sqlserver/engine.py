@@ -784,7 +784,7 @@ class Session:
             return self.set(toks, scope)
         if k == "use":
             old = self.dbname
-            self.use(unq(toks[1]))
+            self.use("".join(unq(t) if is_name(t) else t.t for t in toks[1:]), create=True)
             self.out.add("db", self.dbname, old)
             return self.done()
         if k == "print":
@@ -854,8 +854,6 @@ class Session:
         self.done()
 
     def rollback(self, toks):
-        if len(toks) > 1 and toks[-1].u not in ("TRAN", "TRANSACTION", "WORK") and self.trancount and False:
-            pass
         if self.trancount == 0:
             raise SqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.")
         if self.conn.in_transaction:
@@ -1293,9 +1291,6 @@ def fix_update_from(toks):
     cond = rest[on + 1:wh] if wh is not None else rest[on + 1:]
     where = rest[wh + 1:] if wh is not None else []
     head = toks[:fr]
-    if alias and alias != target:
-        # the target was named by its alias: use the table name
-        pass
     out = head + [Tok("ident", "FROM")] + src + [Tok("ident", "WHERE"), Tok("punct", "(")] + cond + [Tok("punct", ")")]
     if where:
         out += [Tok("ident", "AND"), Tok("punct", "(")] + where + [Tok("punct", ")")]
@@ -1529,8 +1524,12 @@ def create_table(toks, sess):
                 parts.append("REFERENCES %s%s" % (qi(rt), ref))
                 j = k
                 while j + 1 < len(d) and d[j].u == "ON":
-                    parts.append(" ".join(x.t for x in d[j:j + 3] if True) if d[j + 2].u != "NO" else "ON %s NO ACTION" % d[j + 1].u)
-                    j += 3 if d[j + 2].u not in ("NO", "SET") else 4
+                    if d[j + 2].u in ("NO", "SET"):
+                        parts.append("ON %s %s %s" % (d[j + 1].u, d[j + 2].u, d[j + 3].u))
+                        j += 4
+                    else:
+                        parts.append("ON %s %s" % (d[j + 1].u, d[j + 2].u))
+                        j += 3
                 continue
             if u == "CHECK":
                 k = _close(d, j + 1)
@@ -1739,7 +1738,6 @@ def set_default(sess, table, col, expr):
         key = qi(col).upper() + " "
         for n, l in enumerate(lines):
             if l.upper().startswith(key):
-                l = re.sub(r"\s+DEFAULT \(.*?\)(?=,?$)", "", l) if False else l
                 if l.endswith(","):
                     lines[n] = l[:-1] + " DEFAULT (" + expr + "),"
                 else:

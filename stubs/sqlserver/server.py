@@ -41,8 +41,15 @@ class Server:
         self.schema = schema
         self.logins = Logins(self.folder)
         self.lock = threading.Lock()
-        self.template = None
-        self.template_key = None
+        self.templates = {}
+
+    def script_for(self, path):
+        """db/<name>.sql for a database of that name (e.g. beyan_log), else the schema script."""
+        base = os.path.splitext(os.path.basename(path))[0]
+        own = os.path.join(os.path.dirname(self.schema), base + ".sql")
+        if base and os.path.exists(own) and os.path.abspath(own) != os.path.abspath(self.schema):
+            return own
+        return self.schema
 
     def db_path(self, name):
         name = (name or "master").replace("\\", "/")
@@ -52,7 +59,7 @@ class Server:
         with self.lock:
             if os.path.exists(path):
                 return
-            mem = self._template()
+            mem = self._template(self.script_for(path))
             d = os.path.dirname(path)
             if d:
                 os.makedirs(d, exist_ok=True)
@@ -62,32 +69,32 @@ class Server:
             dst.close()
             log("created database", path)
 
-    def _template(self):
-        """The schema script run once into memory; new databases are copies of it."""
+    def _template(self, script):
+        """The script run once into memory; new databases are copies of it."""
         try:
-            st = os.stat(self.schema)
+            st = os.stat(script)
             key = (st.st_mtime, st.st_size)
         except OSError:
             key = None
-        if self.template is not None and key == self.template_key:
-            return self.template
+        t = self.templates.get(script)
+        if t is not None and key == t[1]:
+            return t[0]
         mem = sqlite3.connect(":memory:", isolation_level=None, check_same_thread=False)
         sess = Session(self, login="dbo", dbname="", conn=mem)
         if key is not None:
-            with open(self.schema, encoding="utf-8-sig") as f:
-                script = f.read()
+            with open(script, encoding="utf-8-sig") as f:
+                text = f.read()
             sess.conn.execute("BEGIN")
-            for part in split_go(script):
+            for part in split_go(text):
                 res = sess.batch(part)
                 for e in res.events:
                     if e[0] == "error":
-                        log("schema.sql: error %d: %s\n    in: %s" % (e[1].number, e[1].msg, part.strip()[:200]))
+                        log("%s: error %d: %s\n    in: %s" % (os.path.basename(script), e[1].number, e[1].msg, part.strip()[:200]))
             if sess.conn.in_transaction:
                 sess.conn.execute("COMMIT")
         else:
-            log("no schema script at", self.schema)
-        self.template = mem
-        self.template_key = key
+            log("no schema script at", script)
+        self.templates[script] = (mem, key)
         return mem
 
 

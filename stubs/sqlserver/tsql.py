@@ -631,8 +631,6 @@ class Translator:
                     out.append(" " + body + " LIMIT " + cnt + " ")
                     i = k
                     continue
-                if u in ("NOLOCK", "READUNCOMMITTED", "ROWLOCK", "UPDLOCK", "HOLDLOCK") and False:
-                    pass
                 if u == "WITH" and i + 1 < n and toks[i + 1].t == "(" and i + 2 < n and toks[i + 2].k == "ident" and \
                         toks[i + 2].u in ("NOLOCK", "READUNCOMMITTED", "ROWLOCK", "UPDLOCK", "HOLDLOCK", "TABLOCK", "NOWAIT", "READPAST", "XLOCK", "PAGLOCK", "INDEX"):
                     i = _close(toks, i + 1) + 1
@@ -650,7 +648,7 @@ class Translator:
                         i = e + 1
                         continue
                 if u in ("INSERTED", "DELETED") and ctx.trigger is not None and not after_dot:
-                    cols, = (ctx.trigger,)
+                    cols = ctx.trigger
                     src = "NEW" if u == "INSERTED" else "OLD"
                     out.append("(SELECT " + ", ".join("%s.%s AS %s" % (src, qi(c), qi(c)) for c in cols) + ")")
                     if not (i + 1 < n and (is_name(toks[i + 1]) and toks[i + 1].u not in ("WHERE", "ON", "INNER", "LEFT", "JOIN", "CROSS", "GROUP", "ORDER")) ):
@@ -664,8 +662,7 @@ class Translator:
                 raise SqlError(402, "The data types nvarchar and nvarchar are incompatible in the '&' operator.")
             out.append(t.t)
             i += 1
-        res = self._join(out)
-        return res
+        return self._join(out)
 
     def _join(self, parts):
         s = []
@@ -695,7 +692,7 @@ class Translator:
             part = DATEPARTS.get(join(args[0]).strip("'").lower(), join(args[0]).strip("'").lower())
             fn = FUNC_MAP[u]
             return "%s(%s%s)" % (fn, qs(part), "".join(", " + tr(a) for a in args[1:]))
-        if u == "SCOPE_IDENTITY" or u == "IDENT_CURRENT" and False:
+        if u == "SCOPE_IDENTITY":
             return "@sys_scope_identity"
         if u == "IIF" and len(args) == 3:
             return "(CASE WHEN %s THEN %s ELSE %s END)" % (tr(args[0]), tr(args[1]), tr(args[2]))
@@ -706,8 +703,6 @@ class Translator:
         if u in FUNC_MAP and FUNC_MAP[u]:
             return "%s(%s)" % (FUNC_MAP[u], ", ".join(tr(a) for a in args))
         return None
-
-    # '+' handling is done on whole expressions: see plus()
 
     def plus(self, toks):
         """Translates an expression, turning '+' chains on text into '||'."""
