@@ -661,8 +661,6 @@ class Session:
         if self.conn is not None and self.conn.in_transaction and e.number not in (3902, 3903):
             try:
                 self.conn.execute("ROLLBACK")
-                if self.trancount:
-                    self.conn.execute("BEGIN")
             except sqlite3.Error:
                 pass
         self.error = e.number
@@ -833,11 +831,16 @@ class Session:
         if self.trancount == 0:
             if self.conn.in_transaction:
                 self.conn.execute("ROLLBACK")
-            self.conn.execute("BEGIN")
             self.tran_id += 1
             self.out.add("tran", 8, None, self.tran_id)
         self.trancount += 1
         self.done()
+
+    def write(self):
+        """Starts the SQLite transaction of an open T-SQL transaction before its first write, so
+        that reads hold no lock between statements (as READ COMMITTED does)."""
+        if self.trancount and not self.conn.in_transaction:
+            self.conn.execute("BEGIN")
 
     def commit(self):
         if self.trancount == 0:
@@ -993,6 +996,7 @@ class Session:
         elif verb == "DELETE":
             toks = fix_delete_from(toks)
         sql = self.tr(toks, scope)
+        self.write()
         cur = self.sql(sql, scope)
         n = cur.rowcount
         if verb == "INSERT" and table is not None and table.upper() in self.identity_tables and n > 0:
@@ -1141,6 +1145,7 @@ class Session:
 
     # -- DDL
     def create(self, toks, scope):
+        self.write()
         w = toks[1].u if len(toks) > 1 else ""
         if w == "TABLE":
             sql = create_table(toks, self)
@@ -1164,6 +1169,7 @@ class Session:
         self.done()
 
     def alter(self, toks, scope):
+        self.write()
         if len(toks) < 3 or toks[1].u != "TABLE":
             self.done()   # ALTER DATABASE / LOGIN / ...: nothing to keep
             return
@@ -1172,6 +1178,7 @@ class Session:
         self.done()
 
     def drop(self, toks, scope):
+        self.write()
         w = toks[1].u
         i = 2
         if_exists = False
@@ -1203,6 +1210,7 @@ class Session:
         self.done()
 
     def module(self, s, scope):
+        self.write()
         toks = s.toks
         what = s.what
         text = join_sp(toks)

@@ -84,14 +84,11 @@ class Server:
         if key is not None:
             with open(script, encoding="utf-8-sig") as f:
                 text = f.read()
-            sess.conn.execute("BEGIN")
             for part in split_go(text):
                 res = sess.batch(part)
                 for e in res.events:
                     if e[0] == "error":
                         log("%s: error %d: %s\n    in: %s" % (os.path.basename(script), e[1].number, e[1].msg, part.strip()[:200]))
-            if sess.conn.in_transaction:
-                sess.conn.execute("COMMIT")
         else:
             log("no schema script at", script)
         self.templates[script] = (mem, key)
