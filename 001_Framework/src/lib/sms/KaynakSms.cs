@@ -107,7 +107,7 @@ namespace Framework.lib.sms
 
             string ret = "";
             ret = header("<mainbody>", 0) +
-                  "<body><msg><![CDATA[" + mesaj + "]]></msg>" + tel + "</no>";
+                  "<body><msg><![CDATA[" + mesaj + "]]></msg><no>" + tel + "</no>";
             ret = ret + "</body></mainbody>";
 
             return ret;

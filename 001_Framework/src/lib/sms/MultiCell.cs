@@ -76,7 +76,7 @@ private string login()
 private string header(string mesajMetni)
 {
     string metin = "<?xml version=\"1.0\" encoding=\"UTF-8\" ?>";
-	metin += "<Msg cmd=\"sendSMS\" customerCode=\"" + customerCode + "\" username=\"" + userName + "\" password=\"" + password + "\" origin=\" originator\"text=\""+mesajMetni+"\" >";
+	metin += "<Msg cmd=\"sendSMS\" customerCode=\"" + customerCode + "\" username=\"" + userName + "\" password=\"" + password + "\" origin=\" originator\" text=\""+mesajMetni+"\" >";
     return metin;
 }
 
