@@ -152,5 +152,14 @@ namespace Beyan.Tests
             if (tip == "jetsms") Assert.Equal("Kullanici adi veya sifre hatali", g.HataMesaji);
             if (tip == "postaguv") Assert.Equal("ERROR", ((DataTable)g.ResDataTable).TableName);
         }
+
+        [Fact]
+        public void GatewayHataVerinceIdDegilHataKoduDoner()
+        {
+            // HTTPPoster puts -1 first when the post fails (here a 404); it must not read as id 1.
+            string u = "http://127.0.0.1:" + gw.Port + "/yok/";
+            Assert.Equal(-1, new Mobiltim("", "beyan", "1234", "M1", u).SMSGonder("5321234567", "Deneme"));
+            Assert.Equal(-1, new Turatel("", "beyan", "1234", "T1", u).SMSGonder("5321234567", "Deneme"));
+        }
     }
 }

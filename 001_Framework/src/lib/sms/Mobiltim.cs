@@ -58,7 +58,7 @@ namespace Framework.lib.sms
 
         /// <summary>
         /// A reply starting "ID" carries the message id after three characters, so "ID:123" gives
-        /// 123; any other reply is parsed as a number and negated.
+        /// 123; any other reply gives its number as a negative code.
         /// </summary>
         private int gonder(string xmlStr)
         {
@@ -75,7 +75,7 @@ namespace Framework.lib.sms
             }
             else
             {
-                res = -1 * DataUtil.zeroOrInt(ReturnCode);
+                res = -Math.Abs(DataUtil.zeroOrInt(ReturnCode));
             }
             return res;
         }

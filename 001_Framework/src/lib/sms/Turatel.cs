@@ -56,7 +56,7 @@ namespace Framework.lib.sms
 
 
         /// <summary>
-        /// Same reply rule: "ID" prefix yields a positive id, anything else the negated code.
+        /// Same reply rule: "ID" prefix yields a positive id, anything else its code made negative.
         /// </summary>
         private int gonder(string xmlStr)
         {
@@ -73,7 +73,7 @@ namespace Framework.lib.sms
             }
             else
             {
-                res = -1 * DataUtil.zeroOrInt(ReturnCode);
+                res = -Math.Abs(DataUtil.zeroOrInt(ReturnCode));
             }
             return res;
         }
