@@ -11,7 +11,12 @@ It keeps the accounts it is given (--account user:password), gives every accepte
 and every message a message id (one counter), and holds the messages. A message waits
 (BEKLEMEDE=1) for --delay seconds, then counts as handed over: GONDERILDI=2 for a Turkish GSM
 number (5xxxxxxxxx, with or without 0/90/9 before it), ILETILMEDI=3 otherwise (SMSInfo.MesajDurum).
-Error codes: 10 request not understood, 20 user name or password refused.
+Error codes: 10 request not understood, 20 user name or password refused. A PostaGuv status
+request for an id it does not hold answers status="0".
+Replies: Bogazici "<id>" / "E<code>"; JetSms, KaynakSms "00 <id>" / "<code>" (JetSms adds a text
+line); Mobiltim, Turatel, UcG "ID:<id>" / "<code>"; MultiCell, PostaGuv XML. Reports: one line
+"<batch> <gsm> <state>" per message (KaynakSms joins them with <br>); MultiCell <D r= s=/>,
+PostaGuv <STATUS id= to= status=/>.
 
     python3 server.py --port 8025 --account demo:1234 [--delay 0]
 """
@@ -230,8 +235,6 @@ class Isleyici(BaseHTTPRequestHandler):
             self.yaz(404, b"")
             return
         self.yaz(200, GATEWAYS[gateway](self.server.depo, url.path, q, govde).encode("ascii", "replace"))
-
-    do_GET = do_POST
 
     def yaz(self, kod, veri):
         self.send_response(kod)
