@@ -1,10 +1,16 @@
 /*
- * Database version 2 -> 3: the print, e-mail and SMS marks of the saved returns.
+ * Database version 2 -> 3: settings per user and key (GEN_SETTINGS).
  * Sent by Versiyon.UpdateDBVer as one batch (no GO).
  */
-ALTER TABLE BEY_SORGU ADD
-    SORGU_SMS bit NULL,
-    SORGU_PRINT_BEYAN bit NULL,
-    SORGU_PRINT_TAH bit NULL,
-    SORGU_EPOSTA_BEYAN bit NULL,
-    SORGU_EPOSTA_TAH bit NULL
+CREATE TABLE GEN_SETTINGS (
+    SETTINGS_ID int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    SETTINGS_USER_ID int NOT NULL,
+    SETTINGS_KEY nvarchar(100) NOT NULL,
+    SETTINGS_VALUE nvarchar(max) NULL,
+    SETTINGS_ACIKLAMA nvarchar(400) NULL,
+    SETTINGS_OLUSTURAN nvarchar(128) NULL DEFAULT SUSER_SNAME(),
+    SETTINGS_OLUSTURMA datetime NULL DEFAULT GETDATE(),
+    SETTINGS_GUNCELLEYEN nvarchar(128) NULL,
+    SETTINGS_GUNCELLEME datetime NULL,
+    UNIQUE (SETTINGS_USER_ID, SETTINGS_KEY)
+)

@@ -30,21 +30,22 @@ namespace Beyan.Tests
             DataUtil.closeDB(ref db);
         }
 
-        // Leaves the database as version 2 had it, with or without the columns of version 3.
-        private static void Surum2(bool surum3Kolonlari)
+        // Leaves the database as version 2 had it: without the tables of versions 3 and 4.
+        private static void Surum2()
         {
-            if (!surum3Kolonlari)
-                Calistir("ALTER TABLE BEY_SORGU DROP COLUMN SORGU_SMS, SORGU_PRINT_BEYAN, SORGU_PRINT_TAH, SORGU_EPOSTA_BEYAN, SORGU_EPOSTA_TAH");
             Calistir("DROP TABLE GEN_SETTINGS");
+            Calistir("DROP TABLE SYS_RAP_KRIT_DETAY");
+            Calistir("DROP TABLE SYS_RAP_KRIT");
             Calistir("UPDATE SYS_PARAM SET PARAM_VALUE = '2' WHERE PARAM_SECTION = 'VERSIYON' AND PARAM_KEY = 'DBVER'");
         }
 
-        private static bool KolonVar()
+        private static int AyarKaydet()
         {
-            DBObject db = new DBObject(AppSettings.MainDB);
-            try { db.dataTable("SELECT SORGU_SMS FROM BEY_SORGU"); return true; }
-            catch (Exception) { return false; }
-            finally { DataUtil.closeDB(ref db); }
+            GenSettings s = new GenSettings();
+            s.UserId = 1;
+            s.Key = "k";
+            s.Value = "v";
+            return s.Save();
         }
 
         private string[] Dosyalar(string onEk)
@@ -55,15 +56,17 @@ namespace Beyan.Tests
         [Fact]
         public void OpeningFrmVerUpdatesAnOlderDatabaseAndKeepsABackup()
         {
-            Surum2(false);
+            Surum2();
             FrmVer frm = new FrmVer();
             Assert.Empty(TestUi.Mesajlar(() => TestUi.Cagir(frm, "FrmVer_Load", null, EventArgs.Empty)));
 
             Assert.Equal("4", SysParam.GetValue("VERSIYON", "DBVER"));
-            Assert.True(KolonVar());
-            GenSettings s = new GenSettings();
-            s.UserId = 1; s.Key = "k"; s.Value = "v";
-            Assert.Equal(0, s.Save());
+            Assert.Equal(0, AyarKaydet());
+            RaporKriter k = new RaporKriter();
+            k.TabloId = 1;
+            k.FormAd = "f";
+            k.Ad = "a";
+            Assert.Equal(0, k.Save());
             Assert.Single(Dosyalar(""));
             frm.Dispose();
         }
@@ -71,15 +74,15 @@ namespace Beyan.Tests
         [Fact]
         public void FailingUpdateRestoresTheBackup()
         {
-            // update_3 adds the columns, update_4 fails: GEN_SETTINGS is already there
-            Surum2(false);
-            Calistir("CREATE TABLE GEN_SETTINGS (SETTINGS_ID int)");
+            // update_3 adds GEN_SETTINGS, update_4 fails: SYS_RAP_KRIT is already there
+            Surum2();
+            Calistir("CREATE TABLE SYS_RAP_KRIT (KRITER_ID int)");
             Beyan.Lib.Versiyon v = new Beyan.Lib.Versiyon();
             Assert.Equal(2, v.DBVer);
 
             Assert.True(FrmVer.dbVersiyonGuncelle(v));
             Assert.Contains("update_4.sql", v.HataMesaji);
-            Assert.False(KolonVar());
+            Assert.True(AyarKaydet() < 0);
             Assert.Equal("2", SysParam.GetValue("VERSIYON", "DBVER"));
             Assert.Single(Dosyalar(""));
             Assert.Single(Dosyalar("sorunlu"));
