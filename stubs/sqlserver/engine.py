@@ -2,6 +2,8 @@
 # variables, IF/WHILE, scalar functions and procedures of the schema script, sp_addlogin and
 # friends) on one SQLite database file per catalog. Used by server.py.
 import ctypes
+import ctypes.util
+import sys
 import datetime
 import math
 import os
@@ -9,6 +11,7 @@ import random
 import re
 import sqlite3
 import threading
+import traceback
 import uuid
 
 from tsql import (SqlError, Tok, Parser, Stmt, Ctx, Translator, tokenize, sig, unq, strval, qs, qi,
@@ -20,7 +23,9 @@ BUSY_MS = 5000
 # ---------------------------------------------------------------- column types of a statement
 
 try:
-    _lib = ctypes.CDLL("libsqlite3.so.0")
+    if sys.implementation.name != "cpython":
+        raise OSError("the connection handle is read from CPython's connection object")
+    _lib = ctypes.CDLL(ctypes.util.find_library("sqlite3") or "libsqlite3.so.0")
     _lib.sqlite3_prepare_v2.argtypes = [ctypes.c_void_p, ctypes.c_char_p, ctypes.c_int,
                                         ctypes.POINTER(ctypes.c_void_p), ctypes.c_void_p]
     _lib.sqlite3_column_decltype.restype = ctypes.c_char_p
@@ -652,6 +657,13 @@ class Session:
             pass
         except SqlError as e:
             self.fail(e, res)
+        except sqlite3.Error as e:
+            self.fail(map_error(e, self), res)
+        except (Break, Continue):
+            self.fail(SqlError(135, "Cannot use a BREAK statement outside the scope of a WHILE statement.", 15), res)
+        except Exception as e:
+            traceback.print_exc()
+            self.fail(SqlError(50000, "Internal error of the SQL Server stand-in: %r" % e), res)
         return res
 
     def fail(self, e, res):
@@ -678,6 +690,11 @@ class Session:
             res.add("ret", rv or 0)
         except SqlError as e:
             self.fail(e, res)
+        except sqlite3.Error as e:
+            self.fail(map_error(e, self), res)
+        except Exception as e:
+            traceback.print_exc()
+            self.fail(SqlError(50000, "Internal error of the SQL Server stand-in: %r" % e), res)
         return res
 
     # -- interpreter
