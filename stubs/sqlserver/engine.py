@@ -540,6 +540,7 @@ class Session:
         self.identity_tables = set()
         self.schema_ver = None
         self.out = None
+        self.initial_db = dbname
         if conn is not None:
             self.conn = conn
             self.dbname = dbname
@@ -633,11 +634,13 @@ class Session:
     # -- requests
     def reset(self):
         """Connection reset of a pooled connection: roll back, options back to defaults."""
-        if self.trancount:
-            self.conn.execute("ROLLBACK") if self.conn.in_transaction else None
-            self.trancount = 0
+        if self.conn.in_transaction:
+            self.conn.execute("ROLLBACK")
+        self.trancount = 0
         self.ctx.concat_null = True
         self.ctx.dmy = False
+        if self.dbname != self.initial_db and self.initial_db:
+            self.use(self.initial_db)
 
     def batch(self, text, params=None, ptypes=None, rpc=False):
         """Runs a T-SQL batch; returns a Result. params: dict lower name -> value."""

@@ -519,7 +519,10 @@ class Handler(socketserver.BaseRequestHandler):
 
     def reset_flag(self, status):
         if status & 0x08 and self.sess is not None:
-            self.sess.reset()
+            try:
+                self.sess.reset()
+            except (SqlError, sqlite3.Error) as e:
+                log("connection reset:", e)
 
     # -- PRELOGIN
     def prelogin(self, payload):
