@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using beyan.Forms;
 using Framework.lib;
@@ -86,6 +87,18 @@ namespace Beyan.Tests
             Assert.Equal("2", SysParam.GetValue("VERSIYON", "DBVER"));
             Assert.Single(Dosyalar(""));
             Assert.Single(Dosyalar("sorunlu"));
+        }
+
+        [Fact]
+        public void FrmPassRightClickUpdatesFromVersion2AfterAsking()
+        {
+            Surum2();
+            beyan.FrmPass frm = new beyan.FrmPass();
+            System.Windows.Forms.MouseEventArgs sag = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 0, 0, 0);
+            List<string> mesajlar = TestUi.Mesajlar(() => TestUi.Cagir(frm, "label2_MouseDown", null, sag), System.Windows.Forms.DialogResult.Yes);
+            Assert.Equal(new[] { "DB Güncellemesi yapılsın mı?", "İşlem sona erdi" }, mesajlar);
+            Assert.Equal("4", SysParam.GetValue("VERSIYON", "DBVER"));
+            frm.Dispose();
         }
 
         [Fact]
