@@ -23,28 +23,28 @@ namespace Winform.lib
 		private static void initImageList()
 		{
 			string odaPath = AppSettings.OdaPath+@"\images";
-			Image img = Image.FromFile(odaPath+"\\blank.ico");
+			Image img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\blank.ico"));
 			_imageList.Images.Add("blank",img);
 
-			img = Image.FromFile(odaPath+"\\granted.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\granted.ico"));
 			_imageList.Images.Add("granted",img);
 
-			img = Image.FromFile(odaPath+"\\denied.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\denied.ico"));
 			_imageList.Images.Add("denied",img);
 
-			img = Image.FromFile(odaPath+"\\undefined.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\undefined.ico"));
 			_imageList.Images.Add("undefined",img);
 			
-			img = Image.FromFile(odaPath+"\\groupgranted.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\groupgranted.ico"));
 			_imageList.Images.Add("groupgranted",img);
 
-			img = Image.FromFile(odaPath+"\\groupdenied.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\groupdenied.ico"));
 			_imageList.Images.Add("groupdenied",img);
 
-			img = Image.FromFile(odaPath+"\\person.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\person.ico"));
 			_imageList.Images.Add("person",img);
 
-			img = Image.FromFile(odaPath+"\\group.ico");
+			img = Image.FromStream(System.IO.File.OpenRead(odaPath+"\\group.ico"));
 			_imageList.Images.Add("group",img);
 		}
 
