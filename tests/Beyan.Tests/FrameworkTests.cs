@@ -1,7 +1,11 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Windows.Forms;
 using Framework.lib;
 using Framework.lib.secure;
+using Winform.lib;
+using Winform.UserControls;
 using Xunit;
 
 namespace Beyan.Tests
@@ -29,6 +33,64 @@ namespace Beyan.Tests
             string sifreli = Passwrd.Sifrele("gizli şifre");
             Assert.NotEqual("gizli şifre", sifreli);
             Assert.Equal("gizli şifre", Passwrd.SifreCoz(sifreli));
+        }
+
+        [Fact]
+        public void ConfigValueSavedAndReadBack()
+        {
+            string eski = AppSettings.getConfigValue("TestAnahtar", "");
+            AppSettings.SaveConfigValue("TestAnahtar", "değer 1", "");
+            Assert.Equal("değer 1", AppSettings.getConfigValue("TestAnahtar", ""));
+            AppSettings.SaveConfigValue("TestAnahtar", eski, "");
+            Assert.Equal("", AppSettings.getConfigValue("YokBoyleAnahtar", ""));
+        }
+
+        [Fact]
+        public void ClsFormControlGivesHataVarForEmptyMandatoryField()
+        {
+            Form frm = new Form();
+            ucTextBox txtID = new ucTextBox();
+            ucTextBox txtAd = new ucTextBox();
+            txtAd.Mandatory = true;
+            frm.Controls.Add(txtID);
+            frm.Controls.Add(txtAd);
+            ClsForm clsForm = new ClsForm(frm, txtID, null, null, "", null, 0, "public", null);
+            Assert.Equal(HATADURUMU.HATAYOK, clsForm.message.HataDurumu);
+            Assert.Equal(HATADURUMU.HATAVAR, clsForm.controlForm(frm, ""));
+            Assert.Contains("Zorunlu alan", clsForm.message.getMessage());
+            txtAd.Text = "dolu";
+            Assert.Equal(HATADURUMU.HATAYOK, clsForm.controlForm(frm, ""));
+            frm.Dispose();
+        }
+
+        [Fact]
+        public void SendMailDeliversWithAttachment()
+        {
+            string ek = Path.Combine(Path.GetTempPath(), "ek_" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(ek, "ek dosyanın içeriği");
+            using (SmtpAlici alici = new SmtpAlici())
+            {
+                SendEMail snc = new SendEMail();
+                snc.SetEMailParams("127.0.0.1", alici.Port.ToString(), "", "");
+                pEPosta posta = new pEPosta();
+                posta.fromAdres = "Ofis<ofis@example.com>";
+                posta.toAdres = "uye@example.com";
+                posta.bccAdres = "gizli@example.com";
+                posta.subject = "Beyanname";
+                posta.body = "<b>Merhaba</b>";
+                posta.IsBodyHtml = true;
+                posta.attachments.Add(ek);
+                Assert.Equal("", snc.SendMail(posta));
+                Assert.Single(alici.Mailler);
+                string mail = alici.Mailler[0];
+                Assert.Contains("To: uye@example.com", mail);
+                Assert.Contains("text/html", mail);
+                Assert.Contains(Path.GetFileName(ek), mail);
+                Assert.Contains(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("ek dosyanın içeriği")), mail.Replace("\r\n", ""));
+                posta.toAdres = "adres değil";
+                Assert.NotEqual("", snc.SendMail(posta));
+            }
+            File.Delete(ek);
         }
     }
 }
