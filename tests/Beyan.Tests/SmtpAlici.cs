@@ -9,7 +9,7 @@ using System.Threading;
 namespace Beyan.Tests
 {
     /// <summary>
-    /// A tiny SMTP receiver on a free loopback port: answers one client at a time and keeps the
+    /// A tiny SMTP receiver on a loopback port (a free one unless given): answers one client at a time and keeps the
     /// DATA of each mail it gets.
     /// </summary>
     public class SmtpAlici : IDisposable
@@ -18,9 +18,9 @@ namespace Beyan.Tests
         public int Port;
         public List<string> Mailler = new List<string>();
 
-        public SmtpAlici()
+        public SmtpAlici(int port = 0)
         {
-            dinleyici = new TcpListener(IPAddress.Loopback, 0);
+            dinleyici = new TcpListener(IPAddress.Loopback, port);
             dinleyici.Start();
             Port = ((IPEndPoint)dinleyici.LocalEndpoint).Port;
             Thread t = new Thread(dinle);

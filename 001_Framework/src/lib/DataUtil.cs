@@ -360,7 +360,7 @@ namespace Framework.lib
             string myS = sql;
             int whereInd = whereSql.ToUpper().IndexOf("WHERE ");
             int sqlWhereInd = sql.ToUpper().IndexOf("WHERE ");
-            if (whereInd > 0)
+            if (whereInd >= 0)
             {
                 if (sqlWhereInd > 0)
                 {
@@ -614,7 +614,7 @@ namespace Framework.lib
             {
                 bolen = bolen * 10;
             }
-            retVal = retVal + retIntVal / bolen;
+            retVal = retVal + (str.StartsWith("-") ? -1 : 1) * retIntVal / bolen;
 
             return retVal;
         }

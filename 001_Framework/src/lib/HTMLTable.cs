@@ -69,7 +69,7 @@ namespace Framework.lib
             if (PageHeader != "")
             {
                 header2 = header2 + "<TITLE>" + PageHeader + "</TITLE>";
-                header2 = header2 + "<TABLE width='100%'><TR><TD style=\"TEXT-ALIGN: center; FONT-WEIGHT: bold\" COLSPAN=" + columnCount + "> " + PageHeader + "</TD></TR><table>";
+                header2 = header2 + "<TABLE width='100%'><TR><TD style=\"TEXT-ALIGN: center; FONT-WEIGHT: bold\" COLSPAN=" + columnCount + "> " + PageHeader + "</TD></TR></TABLE>";
             }
             header2 = header2 + "<TABLE class='dialogwindow' id='Table1' border=1 style='FONT-SIZE: 8pt; FONT-FAMILY: Tahoma' cellSpacing='0' width='100%' bgColor='whitesmoke'>";
             htmPage.Append( header2 + headerRow);
@@ -99,7 +99,7 @@ namespace Framework.lib
                             sira = "&nbsp;";
                     }
                 }
-                htmlRow = htmlRow + "<TD>" + sira + "</TD>";
+                if (SiraEkle) htmlRow = htmlRow + "<TD>" + sira + "</TD>";
                 for (int Col = 0; Col < dt.Columns.Count; Col++)
                 {
                     string header = dt.Columns[Col].Caption;

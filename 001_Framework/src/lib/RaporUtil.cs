@@ -160,10 +160,10 @@ namespace Framework.lib
 
             string error = "";
 
-            // The file name comes from the current time with ':', '.' and '\' replaced by '_',
+            // The file name comes from the current time with ':', '.', '/' and '\' replaced by '_',
             // since those are not allowed in file names. Two runs in the same second would use the
             // same name, and File.Create overwrites the earlier log.
-            string path = logPath + "\\" + System.DateTime.Now.ToString().Replace(@"\", "_").Replace(":", "_").Replace(".", "_") + "_eposta";
+            string path = logPath + "\\" + System.DateTime.Now.ToString().Replace(@"\", "_").Replace(":", "_").Replace(".", "_").Replace("/", "_") + "_eposta";
 
             FileStream logFileStream = System.IO.File.Create(path + ".log");
             StreamWriter logStreamWriter = new StreamWriter(logFileStream);

@@ -595,9 +595,7 @@ namespace Framework.lib
                         replace = dt.Rows[0][key2].ToString();
                         if (dt.Columns[key2].DataType.Name == "DateTime")
                         {
-                            // DateTime columns are passed to getDateStr with the bracketed key,
-                            // not with the column name.
-                            replace = dt.getDateStr(0, key, false);
+                            replace = dt.getDateStr(0, key2, false);
                         }
                     }
                     strReplace = strReplace.Replace(key, replace);

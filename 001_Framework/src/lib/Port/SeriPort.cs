@@ -73,11 +73,11 @@ namespace Framework.lib.Port
 			string tmp = "";
 			// Characters are collected until a carriage return (char 13). That chunk, including
 			// the carriage return, is then sent with "\r\n" added, so "AB\r" goes out as
-			// "AB\r\r\n".
+			// "AB\r\r\n"; text after the last carriage return is sent the same way.
 			for (int i=0; i<Metin.Length; i++)
 			{
 				tmp += Metin[i];
-				if (Metin[i]==13)
+				if (Metin[i]==13 || i == Metin.Length - 1)
 				{	
 					messageBytes = aE.GetBytes(tmp + "\r\n");
 					Write(messageBytes, 0, messageBytes.Length);
