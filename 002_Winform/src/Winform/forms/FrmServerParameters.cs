@@ -34,7 +34,7 @@ namespace Winform.forms
         private void btnSave_Click(object sender, EventArgs e)
         {
             AppSettings.SaveConfigValue("DBServer", txtDBServer.Text, ""); 
-            AppSettings.SaveConfigValue("DBName", txtDBName.Text, "");
+            AppSettings.SaveConfigValue("dbpath", txtDBName.Text, "");
             string val = "0";
             if (chkEDYS.Checked)
                 val = "1";

@@ -1,0 +1,23 @@
+using System;
+using System.Reflection;
+
+namespace Beyan.Tests
+{
+    /// <summary>
+    /// Reaches a form's private controls and handlers, as the designer keeps them.
+    /// </summary>
+    public static class Yansima
+    {
+        private const BindingFlags Bf = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        public static T Alan<T>(object nesne, string ad)
+        {
+            return (T)nesne.GetType().GetField(ad, Bf).GetValue(nesne);
+        }
+
+        public static void Cagir(object nesne, string ad)
+        {
+            nesne.GetType().GetMethod(ad, Bf).Invoke(nesne, new object[] { null, EventArgs.Empty });
+        }
+    }
+}
