@@ -245,5 +245,86 @@ namespace Beyan.Tests
             Assert.Equal(1, DataUtil.getRow(dt, "2"));
             Assert.Equal(2, DataUtil.getCol(dt, "Tutar"));
         }
+
+        [Fact]
+        public void ClsMessageWritesExceptions()
+        {
+            DBConnectParams p = TestDb.YeniDB();
+            ClsMessage m = new ClsMessage();
+            m.AddError("Sinif", "Yordam", "açıklama", new Exception("patladı"), "SELECT 'x'");
+            Assert.Equal(HATADURUMU.HATAVAR, m.HataDurumu);
+            Assert.Contains("Sql string : SELECT 'x'", m.getMessage());
+            DBObject db = new DBObject(p);
+            Assert.Equal(-1, db.Execute("UPDATE YOK_TABLO SET A = 1"));
+            dataTable dt = db.dataTable("SELECT * FROM GEN_EXCEPTIONS ORDER BY EX_ID");
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal("Yordam", dt.getStr(0, "EX_PROCEDURE"));
+            Assert.Equal("açıklama", dt.getStr(0, "EX_EXPLAIN"));
+            Assert.Equal("SELECT 'x'", dt.getStr(0, "EX_SQL"));
+            Assert.Contains("patladı", dt.getStr(0, "EX_MESSAGE"));
+            Assert.Equal(System.Net.Dns.GetHostName(), dt.getStr(0, "EX_HOST_NAME"));
+            Assert.Equal("DBObject", dt.getStr(1, "EX_CLASS_NAME"));
+            Assert.Equal("UPDATE YOK_TABLO SET A = 1", dt.getStr(1, "EX_SQL"));
+            Assert.True(dt.getInt(1, "EX_ERR_CODE") > 0);
+            DataUtil.closeDB(ref db);
+        }
+
+        [Fact]
+        public void JobAndJobLogRows()
+        {
+            TestDb.YeniDB();
+            Job j = new Job();
+            j.Adi = "Yedekleme";
+            Assert.True(j.Save() >= 0, j.HataMesaji);
+            JobLog l = new JobLog();
+            l.JobId = j.ID;
+            l.DosyaAd = "yedek.bak";
+            l.Durum = 1;
+            l.Mesaj = "Tamam";
+            Assert.True(l.Save() >= 0, l.HataMesaji);
+            JobLog okunan = new JobLog();
+            okunan.ID = l.ID;
+            Assert.Equal(j.ID, okunan.JobId);
+            Assert.Equal("yedek.bak", okunan.DosyaAd);
+            Assert.Equal("Tamam", okunan.Mesaj);
+            Assert.NotEqual(DateTime.MinValue, okunan.Olusturma);
+            l.JobId = 999;
+            Assert.True(l.Save() < 0);
+        }
+
+        [Fact]
+        public void DBObjectAndDataUtilQueries()
+        {
+            DBConnectParams p = TestDb.YeniDB();
+            DBObject db = new DBObject(p);
+            db.InsertFromArrayList(new ArrayList { "JOB_ADI", "JOB_ACIKLAMA" }, new ArrayList { "A", "O'Neil" }, "SYS_JOB");
+            db.InsertFromArrayList(new ArrayList { "JOB_ADI", "JOB_ACIKLAMA" }, new ArrayList { "B", null }, "SYS_JOB");
+            db.InsertFromArrayList(new ArrayList { "JOB_ADI" }, new ArrayList { "C" }, "SYS_JOB");
+            Assert.Equal(0, db.UpdateFromArrayList(new ArrayList { "JOB_ACIKLAMA" }, new ArrayList { "ikinci" }, "SYS_JOB", "JOB_ADI = 'B'"));
+            Assert.Equal("O'Neil", db.GetValue("SYS_JOB", "JOB_ACIKLAMA", "JOB_ADI = 'A'"));
+            Assert.Equal("ikinci", DataUtil.getValue("SYS_JOB", "JOB_ACIKLAMA", "JOB_ADI", "B"));
+            Assert.Equal("2", DataUtil.getValue("SYS_JOB", "JOB_ID as no", "JOB_ADI", "B"));
+            Assert.Equal(3, DataUtil.getValueInt(db, "SELECT COUNT(*) FROM SYS_JOB"));
+            Assert.Equal("1", DataUtil.navigate(0, "SYS_JOB", "JOB_ID", ""));
+            Assert.Equal("1", DataUtil.navigate(1, "SYS_JOB", "JOB_ID", "2"));
+            Assert.Equal("3", DataUtil.navigate(2, "SYS_JOB", "JOB_ID", "2"));
+            Assert.Equal("3", DataUtil.navigate(3, "SYS_JOB", "JOB_ID", ""));
+            Assert.Equal("-1", DataUtil.navigate(2, "SYS_JOB", "JOB_ID", "3"));
+            Assert.Equal("2", DataUtil.navigate(3, "SYS_JOB", "JOB_ID", "", "JOB_ADI <> 'C'"));
+            Assert.Equal("Yetki Yok", DataUtil.GetEnumName("YETKI_DURUMU", -2));
+            Assert.Equal(3, DataUtil.DataSet("SELECT * FROM SYS_JOB").Tables[0].Rows.Count);
+
+            System.Data.SqlClient.SqlDataReader dr = db.Reader("SELECT JOB_ID, JOB_ADI, JOB_ACIKLAMA FROM SYS_JOB WHERE JOB_ID = 2");
+            Assert.True(dr.Read());
+            Assert.Equal(2, DataReader.getInt(dr, "JOB_ID"));
+            Assert.Equal("B", DataReader.getStr(dr, "JOB_ADI"));
+            Assert.Equal(0, DataReader.getInt(dr, "YOK"));
+            dr.Close();
+
+            // GetValue asks the database of its own object.
+            TestDb.YeniDB();
+            Assert.Equal("O'Neil", db.GetValue("SYS_JOB", "JOB_ACIKLAMA", "JOB_ADI = 'A'"));
+            DataUtil.closeDB(ref db);
+        }
     }
 }

@@ -569,7 +569,7 @@ namespace Framework.lib
         {
             string sonuc = null;
             string sql = "Select " + FieldName + " From " + TableName + " Where " + WhereClause;
-            dataTable dt = DB.dataTable(sql);
+            dataTable dt = dataTable(sql);
             if (dt.Rows.Count > 0) sonuc = (dt.getStr(0, 0));
             Framework.lib.dataTable.CloseDataTable(ref dt);
             return sonuc;

@@ -272,7 +272,7 @@ namespace Framework.yetki
       string sql = "SELECT dbo.gen_getAdSoyad(1," + this.KisiId + ", 0)";
       string adsoyad = "";
       dataTable dt = DataUtil.dataTable(sql);
-      adsoyad = dt.getStr(0, "AdSoyad");
+      adsoyad = dt.getStr(0, 0);
       return adsoyad;
     }
     
