@@ -13,20 +13,21 @@ namespace Beyan.Tests
     /// </summary>
     public class LoginTests
     {
-        private static DBConnectParams baglanti(DBConnectParams p, string login, string sifre)
+        private static DBConnectParams baglanti(DBConnectParams p, string login, string sifre, string dbName = null)
         {
             DBConnectParams b = new DBConnectParams();
             b.Server = p.Server;
-            b.DBName = p.DBName;
+            b.DBName = dbName ?? p.DBName;
             b.UserName = login;
             b.Password = sifre;
             b.ProviderType = p.ProviderType;
             return b;
         }
 
-        private static bool girebilir(DBConnectParams p, string login, string sifre)
+        private static bool girebilir(DBConnectParams p, string login, string sifre, string dbName = null)
         {
-            DBObject db = new DBObject(baglanti(p, login, sifre));
+            System.Data.SqlClient.SqlConnection.ClearAllPools();
+            DBObject db = new DBObject(baglanti(p, login, sifre, dbName));
             bool acik = DBObject.ConnectionIsOpen(db);
             DataUtil.closeDB(ref db);
             return acik;
@@ -48,10 +49,15 @@ namespace Beyan.Tests
         public void CreateSqlUserAddsLoginAndDatabaseUsers()
         {
             DBConnectParams p = TestDb.YeniDB();
+            // CreateSqlUser ends with "USE <DBName>": a name without a dot, as USE takes.
+            p.DBName = p.DBName.Replace(".accdb", "");
+            // The log database exists on the server (the stand-in makes it at the first connection).
+            Assert.True(girebilir(p, "admin", "", AppSettings.LogDBName()));
             DBObject db = new DBObject(p);
             Assert.Equal(0, User.CreateSqlUser(db, "ali"));
             Assert.True(db.dataTable("SELECT COUNT(*) FROM SYS_USERS").getInt(0, 0) > 0);
             Assert.True(girebilir(p, "ali", "<PASSWORD>"));
+            Assert.True(girebilir(p, "ali", "<PASSWORD>", AppSettings.LogDBName()));
             Assert.False(girebilir(p, "ali", "baska"));
             Assert.True(User.CreateSqlUser(db, "ali") < 0);
             DataUtil.closeDB(ref db);

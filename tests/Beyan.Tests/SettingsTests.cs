@@ -48,6 +48,18 @@ namespace Beyan.Tests
         [Fact]
         public void ServerParametersSavedAndUsedAfterRestart()
         {
+            string[] anahtarlar = { "DBServer", "dbpath", "EDYS" };
+            string[] eskiler = Array.ConvertAll(anahtarlar, k => AppSettings.getConfigValue(k, ""));
+            try { sunucuAyarlari(); }
+            finally
+            {
+                for (int i = 0; i < anahtarlar.Length; i++) AppSettings.SaveConfigValue(anahtarlar[i], eskiler[i], "");
+                AppSettings.Clear();
+            }
+        }
+
+        private void sunucuAyarlari()
+        {
             AppSettings.MainDB = AppParams.GetMainDBWebPosUser();
             FrmServerParameters frm = new FrmServerParameters();
             Yansima.Alan<ucTextBox>(frm, "txtDBServer").Text = "sunucu1";

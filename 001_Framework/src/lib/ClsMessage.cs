@@ -129,8 +129,7 @@ namespace Framework.lib
 				exIp=localIP[0].ToString();
 			} catch { }
 			
-			// Quotes are doubled for the SQL literal before the text is cut to 2000 characters.
-			Sql=Sql.Replace("'","''");
+			// The text is cut to 2000 characters; nullOrStr doubles its quotes for the SQL literal.
 			if (Sql.Length>2000) Sql=Sql.Substring(0,2000);	//text alanı shorrt gibi veri sınırlı				            
 							
 			string SqlString;
