@@ -26,12 +26,12 @@ namespace Beyan.Tests
                 Yansima.Alan<ucTextBox>(frm, "txtOdaPath").Text = "/oda";
                 Yansima.Alan<ucTextBox>(frm, "txtUpdatePath").Text = "/guncelleme";
                 Yansima.Alan<CheckBox>(frm, "chkVersionUpdate").Checked = true;
-                List<string> mesajlar = MesajKutusu.Calistir(delegate { Yansima.Cagir(frm, "btnSave_Click"); });
+                List<string> mesajlar = TestUi.Mesajlar(delegate { TestUi.Cagir(frm, "btnSave_Click", null, EventArgs.Empty); });
                 Assert.Equal(new[] { "Kayıt yapıldı" }, mesajlar);
 
                 AppSettingsDesktop.Clear();
                 frm = new FrmClientParameters();
-                Yansima.Cagir(frm, "FrmParameters_Load");
+                TestUi.Cagir(frm, "FrmParameters_Load", null, EventArgs.Empty);
                 Assert.Equal("/oda", Yansima.Alan<ucTextBox>(frm, "txtOdaPath").Text);
                 Assert.Equal("/guncelleme", Yansima.Alan<ucTextBox>(frm, "txtUpdatePath").Text);
                 Assert.True(Yansima.Alan<CheckBox>(frm, "chkVersionUpdate").Checked);
@@ -65,7 +65,7 @@ namespace Beyan.Tests
             Yansima.Alan<ucTextBox>(frm, "txtDBServer").Text = "sunucu1";
             Yansima.Alan<ucTextBox>(frm, "txtDBName").Text = "ofis.accdb";
             Yansima.Alan<CheckBox>(frm, "chkEDYS").Checked = true;
-            MesajKutusu.Calistir(delegate { Yansima.Cagir(frm, "btnSave_Click"); });
+            TestUi.Mesajlar(delegate { TestUi.Cagir(frm, "btnSave_Click", null, EventArgs.Empty); });
 
             // A restart: a new application domain reads the config file as the program does at start.
             AppDomainSetup kurulum = new AppDomainSetup();
@@ -100,7 +100,7 @@ namespace Beyan.Tests
                 File.SetLastWriteTime("prog.exe", DateTime.Now.AddDays(-1));
                 VersionUpdate vu = new VersionUpdate();
                 bool sonuc = true;
-                List<string> mesajlar = MesajKutusu.Calistir(delegate { sonuc = vu.Changed("prog.exe"); });
+                List<string> mesajlar = TestUi.Mesajlar(delegate { sonuc = vu.Changed("prog.exe"); });
                 Assert.False(sonuc);
                 Assert.StartsWith("Versiyon güncelleme dosyaları bulunamadı!", mesajlar[0]);
 

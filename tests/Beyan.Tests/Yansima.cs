@@ -4,7 +4,7 @@ using System.Reflection;
 namespace Beyan.Tests
 {
     /// <summary>
-    /// Reaches a form's private controls and handlers, as the designer keeps them.
+    /// Reaches a form's private controls, as the designer keeps them.
     /// </summary>
     public static class Yansima
     {
@@ -13,11 +13,6 @@ namespace Beyan.Tests
         public static T Alan<T>(object nesne, string ad)
         {
             return (T)nesne.GetType().GetField(ad, Bf).GetValue(nesne);
-        }
-
-        public static void Cagir(object nesne, string ad)
-        {
-            nesne.GetType().GetMethod(ad, Bf).Invoke(nesne, new object[] { null, EventArgs.Empty });
         }
     }
 }
