@@ -22,15 +22,32 @@ namespace Beyan.Tests
             Environment.CurrentDirectory = d;
             try
             {
-                FrmClientParameters frm = new FrmClientParameters();
-                Yansima.Alan<ucTextBox>(frm, "txtOdaPath").Text = "/oda";
-                Yansima.Alan<ucTextBox>(frm, "txtUpdatePath").Text = "/guncelleme";
-                Yansima.Alan<CheckBox>(frm, "chkVersionUpdate").Checked = true;
-                List<string> mesajlar = TestUi.Mesajlar(delegate { TestUi.Cagir(frm, "btnSave_Click", null, EventArgs.Empty); });
+                // With no program folder set, asking for it opens the screen; it is filled and saved.
+                AppSettingsDesktop.Clear();
+                List<string> mesajlar = new List<string>();
+                Timer t = new Timer();
+                t.Interval = 50;
+                t.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        if (!(f is FrmClientParameters) || !f.Visible) continue;
+                        t.Stop();
+                        Yansima.Alan<ucTextBox>(f, "txtOdaPath").Text = "/oda";
+                        Yansima.Alan<ucTextBox>(f, "txtUpdatePath").Text = "/guncelleme";
+                        Yansima.Alan<CheckBox>(f, "chkVersionUpdate").Checked = true;
+                        mesajlar = TestUi.Mesajlar(delegate { TestUi.Cagir(f, "btnSave_Click", null, EventArgs.Empty); });
+                        f.Close();
+                        return;
+                    }
+                };
+                t.Start();
+                Assert.Equal("/oda", AppSettingsDesktop.OdaPath);
+                t.Dispose();
                 Assert.Equal(new[] { "Kayıt yapıldı" }, mesajlar);
 
                 AppSettingsDesktop.Clear();
-                frm = new FrmClientParameters();
+                FrmClientParameters frm = new FrmClientParameters();
                 TestUi.Cagir(frm, "FrmParameters_Load", null, EventArgs.Empty);
                 Assert.Equal("/oda", Yansima.Alan<ucTextBox>(frm, "txtOdaPath").Text);
                 Assert.Equal("/guncelleme", Yansima.Alan<ucTextBox>(frm, "txtUpdatePath").Text);

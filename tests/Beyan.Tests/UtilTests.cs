@@ -246,6 +246,43 @@ namespace Beyan.Tests
             Assert.Equal(2, DataUtil.getCol(dt, "Tutar"));
         }
 
+        [Theory]
+        [InlineData("Ali", "Ali'nin")]
+        [InlineData("Ahmet", "Ahmet'in")]
+        [InlineData("Kaan", "Kaan'ın")]
+        [InlineData("Oğuz", "Oğuz'un")]
+        [InlineData("Ütü", "Ütü'nün")]
+        public void IlgiEkiFollowsVowelHarmony(string isim, string beklenen)
+        {
+            Assert.Equal(beklenen, Util.IlgiEkiEkle(isim, false, true));
+        }
+
+        [Fact]
+        public void TextHelpers()
+        {
+            Assert.True(Util.IsValidEmailAddress("a@b.com;c.d@e.org"));
+            Assert.False(Util.IsValidEmailAddress("a@b.com;c@"));
+            Assert.False(Util.IsValidEmailAddress("ayşe@b.com"));
+            Assert.False(Util.IsValidEmailAddress("a.@b.com"));
+            string metin = "12@34@56";
+            Assert.Equal("12", Util.ParseData(ref metin, "@"));
+            Assert.Equal("34@56", metin);
+            Assert.Equal(34, Util.Right("KEY12@34", 3, 2));
+            Assert.Equal(-1, Util.Right("KEYab", 3, 1));
+            Assert.Equal("Ahmet Can.Ltd", Util.IlkHarflerBuyuk("AHMET CAN.LTD"));
+            Assert.Equal(@"Cumhuriyet Mah.\parAtatürk Cad.\parNo 5\par", Util.StringBol(3, 5, "Cumhuriyet Mah. Atatürk Cad. No 5"));
+            Assert.Equal(new TimeSpan(9, 30, 0), Util.Saat("09:30"));
+            Assert.Equal(2, Util.KarakterSayisi("a(b(c", "("));
+            Assert.Equal("Sogus", Util.ConvertTrkToEng("Söğüş"));
+            JobLog kaynak = new JobLog();
+            kaynak.DosyaAd = "x.txt";
+            kaynak.Durum = 3;
+            JobLog hedef = new JobLog();
+            Assert.True(Util.CopyClass(kaynak, hedef));
+            Assert.Equal("x.txt", hedef.DosyaAd);
+            Assert.Equal("3", Util.GetClassValue(hedef, "Durum"));
+        }
+
         [Fact]
         public void ClsMessageWritesExceptions()
         {
