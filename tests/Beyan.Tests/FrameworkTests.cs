@@ -60,6 +60,14 @@ namespace Beyan.Tests
             Assert.Contains("Zorunlu alan", clsForm.message.getMessage());
             txtAd.Text = "dolu";
             Assert.Equal(HATADURUMU.HATAYOK, clsForm.controlForm(frm, ""));
+
+            // A user without the right to open the screen: the forms see HATAVAR and close.
+            TestDb.YeniDB();
+            Framework.yetki.User.CurrentUser = new Framework.yetki.User();
+            ClsForm red = new ClsForm(frm, txtID, null, null, "", null, 0, "GIZLI_EKRAN", null);
+            Framework.yetki.User.CurrentUser = null;
+            Assert.Equal(HATADURUMU.HATAVAR, red.message.HataDurumu);
+            Assert.Contains("Yetkisiz kullanıcı", red.message.getMessage());
             frm.Dispose();
         }
 

@@ -300,6 +300,7 @@ namespace Beyan.Tests
             Assert.Equal("SELECT 'x'", dt.getStr(0, "EX_SQL"));
             Assert.Contains("patladı", dt.getStr(0, "EX_MESSAGE"));
             Assert.Equal(System.Net.Dns.GetHostName(), dt.getStr(0, "EX_HOST_NAME"));
+            Assert.NotEqual("", dt.getStr(0, "EX_IP"));
             Assert.Equal("DBObject", dt.getStr(1, "EX_CLASS_NAME"));
             Assert.Equal("UPDATE YOK_TABLO SET A = 1", dt.getStr(1, "EX_SQL"));
             Assert.True(dt.getInt(1, "EX_ERR_CODE") > 0);
