@@ -1,11 +1,13 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.Data;
 using System.Diagnostics;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.IO;
 using System.IO.Ports;
+using System.Net.Configuration;
 using System.Text;
 using System.Threading;
 using Framework.lib;
@@ -152,7 +154,9 @@ namespace Beyan.Tests
             dt.Rows.Add("9", "c@example.com, d@example.com", "Merhaba C");
             User.CurrentUser = new User();
             User.CurrentUser.LoginName = "admin";
-            using (SmtpAlici alici = new SmtpAlici(2526))
+            // No SetEMailParams here: the mail goes to the config file's SMTP server, received here.
+            SmtpSection smtp = (SmtpSection)ConfigurationManager.GetSection("system.net/mailSettings/smtp");
+            using (SmtpAlici alici = new SmtpAlici(smtp.Network.Port))
             {
                 RaporUtil ru = new RaporUtil();
                 Assert.Equal(-1, ru.TopluEmailGonder(dt, "", d, "Ofis", "", "Konu", ek, "", "", "", "", false, ""));
