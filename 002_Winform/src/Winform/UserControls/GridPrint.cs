@@ -87,6 +87,8 @@ namespace Winform.UserControls
         {
             int boy1 = pageSettings.PaperSize.Height;
             float boy = pageSettings.PrintableArea.Height;
+            // Mono leaves PrintableArea empty: the paper height stands in.
+            if (boy == 0) boy = boy1;
             boy = boy - pageSettings.Margins.Top - pageSettings.Margins.Bottom;
             return (int)boy;
         }

@@ -423,8 +423,8 @@ namespace Winform.UserControls
       {
         DataRowView oDrw = (DataRowView)o;
         DataRow row = ((DataRow)oDrw.Row);
-        if(this.chl2.ValueMember!="")
-          sb.Append(row[chl2.ValueMember].ToString() + ", ");
+        if(chl.ValueMember!="")
+          sb.Append(row[chl.ValueMember].ToString() + ", ");
         else
           sb.Append(row[0].ToString() + ", ");
       }

@@ -67,7 +67,7 @@ namespace Winform.UserControls
         }
 
         public bool AdEnabled {
-            get { return txtAd.ReadOnly; }
+            get { return !txtAd.ReadOnly; }
             set { txtAd.ReadOnly = !(value); }
         }
 
@@ -519,11 +519,9 @@ namespace Winform.UserControls
         private void initSearch() {
             if (!useAutoSearch) { return; }
 
-            // Going through the setter with null skips the subscription there. The new instance is
-            // wired up on the next line.
+            // The setter wires search_OnSelect to the new instance.
             this.search = null;
             search = new Search();
-            search.OnSelect += new Search.selectEventHandler(search_OnSelect);
 
             search.addCrit(LabelText, kodFieldName, CONTROLTYPE.TEXT, false);
             search.addCrit(Label2Text, aciklamaFieldName, CONTROLTYPE.TEXT, false);
@@ -531,7 +529,7 @@ namespace Winform.UserControls
             search.From = fromSql;
             search.WhereSql = whereSql;
             search.addGridField(idFieldName, "Ref");
-            search.addGridField(kodFieldName, LabelText);
+            if (kodFieldName != "") search.addGridField(kodFieldName, LabelText);
             search.addGridField(aciklamaFieldName, Label2Text);
 
         }

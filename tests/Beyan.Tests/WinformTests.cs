@@ -1,0 +1,155 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Framework.lib;
+using Framework.pencere;
+using Winform.forms;
+using Winform.UserControls;
+using Xunit;
+
+namespace Beyan.Tests
+{
+    /// <summary>Drives modal windows from a WinForms timer and reaches private members.</summary>
+    public static class Pencere
+    {
+        /// <summary>Runs each step on the next modal window that opens, in turn.</summary>
+        public static Timer Sirayla(params Action<Form>[] adimlar)
+        {
+            int i = 0;
+            Timer t = new Timer();
+            t.Interval = 150;
+            t.Tick += delegate
+            {
+                Form f = null;
+                foreach (Form x in Application.OpenForms)
+                    if (x.Modal && x.Visible && !"islendi".Equals(x.Tag)) f = x;
+                if (f == null) return;
+                f.Tag = "islendi";
+                if (i < adimlar.Length) adimlar[i++](f);
+                if (i >= adimlar.Length) t.Stop();
+            };
+            t.Start();
+            return t;
+        }
+
+        public static T Bul<T>(Control c, Func<T, bool> uyan = null) where T : Control
+        {
+            foreach (Control x in c.Controls)
+            {
+                if (x is T && (uyan == null || uyan((T)x))) return (T)x;
+                T y = Bul<T>(x, uyan);
+                if (y != null) return y;
+            }
+            return null;
+        }
+
+        public static void Tikla(Control c, string yazi)
+        {
+            Bul<Button>(c, b => b.Text == yazi).PerformClick();
+        }
+
+        /// <summary>Mono's save dialog: type the file name and press Save.</summary>
+        public static Action<Form> DosyaKaydet(string dosya)
+        {
+            return f =>
+            {
+                Bul<ComboBox>(f, c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = dosya;
+                Tikla(f, "Save");
+            };
+        }
+
+        public static object Cagir(object o, string ad, params object[] a)
+        {
+            return o.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, a);
+        }
+
+        public static T Alan<T>(object o, string ad)
+        {
+            return (T)o.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        public static Form Goster(params Control[] kontroller)
+        {
+            Form f = new Form();
+            f.Size = new Size(700, 500);
+            f.Controls.AddRange(kontroller);
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        public static string GeciciDosya(string uzanti)
+        {
+            return Path.Combine(Path.GetTempPath(), "beyan_" + Guid.NewGuid().ToString("N").Substring(0, 8) + uzanti);
+        }
+    }
+
+    public class WinformTests
+    {
+        [Fact]
+        public void InputBoxGivesTypedTextOrDateAndEmptyOnCancel()
+        {
+            Pencere.Sirayla(
+                f => { ((FrmInputBox)f).txtInput.Text = "Ocak kriteri"; Pencere.Tikla(f, "Tamam"); },
+                f => Pencere.Tikla(f, "Vazgeç"),
+                f => { ((FrmInputBox)f).txtTarih.Text = "15/01/2025"; Pencere.Tikla(f, "Tamam"); });
+            Assert.Equal("Ocak kriteri", InputBox.Show("Kriter adı", "Kaydet", ""));
+            Assert.Equal(DialogResult.OK, InputBox.DialogResult);
+            Assert.Equal("", InputBox.ShowPassword("Şifre", "Giriş", "eski"));
+            Assert.Equal(DialogResult.Cancel, InputBox.DialogResult);
+            InputBox.ShowDate("Tarih", "Tarih", "");
+            Assert.Equal(new DateTime(2025, 1, 15), InputBox.ResDate);
+        }
+
+        [Fact]
+        public void ImageViewerSavesTheShownPageOrCancels()
+        {
+            string dosya = Pencere.GeciciDosya(".png");
+            new Bitmap(30, 20).Save(dosya, System.Drawing.Imaging.ImageFormat.Png);
+
+            // A picture from a file: Kaydet gives back that file.
+            FrmImageViewer frm = new FrmImageViewer();
+            frm.LoadImage(dosya);
+            Pencere.Sirayla(f => Pencere.Tikla(f, "Kaydet"));
+            frm.ShowDialog();
+            Assert.Equal(dosya, frm.ImagePath);
+
+            // A bitmap handle: the picture is written to a new file.
+            Bitmap bmp = new Bitmap(12, 8);
+            bmp.SetPixel(3, 3, Color.Red);
+            frm = new FrmImageViewer();
+            frm.LoadImage(bmp.GetHbitmap());
+            Pencere.Sirayla(f => Pencere.Tikla(f, "Kaydet"));
+            frm.ShowDialog();
+            using (Bitmap yazilan = new Bitmap(frm.ImagePath))
+            {
+                Assert.Equal(new Size(12, 8), yazilan.Size);
+                Assert.Equal(Color.Red.ToArgb(), yazilan.GetPixel(3, 3).ToArgb());
+            }
+
+            // Several pages: the second one is shown and saved; Vazgeç empties ImagePath.
+            frm = new FrmImageViewer();
+            frm.AddImage(new Bitmap(10, 10));
+            frm.AddImage(new Bitmap(40, 25));
+            string sayfa = "";
+            Pencere.Sirayla(f =>
+            {
+                Pencere.Tikla(f, ">");
+                sayfa = Pencere.Bul<Label>(f).Text;
+                Pencere.Tikla(f, "Kaydet");
+            });
+            frm.ShowMultiPage();
+            Assert.Equal("2 / 2", sayfa);
+            using (Image yazilan = Image.FromFile(frm.ImagePath))
+                Assert.Equal(new Size(40, 25), yazilan.Size);
+
+            frm = new FrmImageViewer();
+            frm.LoadImage(new Bitmap(5, 5));
+            Pencere.Sirayla(f => Pencere.Tikla(f, "Vazgeç"));
+            frm.ShowDialog();
+            Assert.Equal("", frm.ImagePath);
+        }
+    }
+}
