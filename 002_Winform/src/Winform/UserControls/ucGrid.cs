@@ -841,8 +841,8 @@ namespace Winform.UserControls {
 			// top-level row with no marker.
 			if (ParentSatir >= 0) isaretYaz(ParentSatir, "-");
 			// The marker column is widened to fit the indent, for example 17 pixels per level, so
-			// level 2 gives 34.
-			grid.Columns[1].Width = seviye * 17;
+			// level 2 gives 34 (top level: the column's minimum width).
+			grid.Columns[1].Width = Math.Max(seviye * 17, grid.Columns[1].MinimumWidth);
 			return yeniSatir;
 		}
 		//verilen satirin ilk kolununa yer isareti
