@@ -23,12 +23,12 @@ namespace Beyan.Tests
             int tik = 0;
             chk.Clicked += delegate { tik++; };
             PictureBox kutu = Pencere.Alan<PictureBox>(chk, "pictureBox1");
-            Pencere.Cagir(chk, "pictureBox1_Click", kutu, EventArgs.Empty);
+            TestUi.Cagir(chk, "pictureBox1_Click", kutu, EventArgs.Empty);
             Assert.Equal(ucCheckBoxGraph.CHECKSTATE.Ok, chk.CheckedState);
             Assert.Equal(Color.Green, kutu.BackColor);
-            Pencere.Cagir(chk, "pictureBox1_Click", kutu, EventArgs.Empty);
+            TestUi.Cagir(chk, "pictureBox1_Click", kutu, EventArgs.Empty);
             Assert.Equal(Color.Red, kutu.BackColor);
-            Pencere.Cagir(chk, "pictureBox1_Click", kutu, EventArgs.Empty);
+            TestUi.Cagir(chk, "pictureBox1_Click", kutu, EventArgs.Empty);
             Assert.Equal(ucCheckBoxGraph.CHECKSTATE.UnChecked, chk.CheckedState);
             Assert.Equal(3, tik);
         }
@@ -51,7 +51,7 @@ namespace Beyan.Tests
             using (Image geri = Image.FromStream(new MemoryStream(b)))
                 Assert.Equal(new Size(20, 10), geri.Size);
 
-            Pencere.Cagir(pic, "btnSil_LinkClicked", null, null);
+            TestUi.Cagir(pic, "btnSil_LinkClicked", null, null);
             Assert.Null(pic.Image);
             Assert.Equal(ucPictureBox.KAYITDURUMU.DELETE, pic.KayitDurumu);
             Assert.Equal("eklendi silindi", olay);
@@ -71,7 +71,7 @@ namespace Beyan.Tests
                 // 1 November 2024 is a Friday: Tuesday the 5th is row 1, column 1.
                 Assert.Equal(5, grid.Rows[1].Cells[1].Value);
                 DataGridViewCellMouseEventArgs tik = new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
-                Pencere.Cagir(kasim, "grid_CellMouseClick", grid, tik);
+                TestUi.Cagir(kasim, "grid_CellMouseClick", grid, tik);
                 Assert.Equal(new DateTime(2024, 11, 5), uc.SonSeciliKayit.Tarih);
                 Assert.Equal(TarihMod.Secili, uc.SonSeciliKayit.Secili);
 
@@ -80,7 +80,7 @@ namespace Beyan.Tests
                 Assert.Equal(new ArrayList { new DateTime(2024, 11, 5), new DateTime(2025, 1, 15) }, uc.SeciliGunler());
 
                 // A second pick of the same day lets it go.
-                Pencere.Cagir(kasim, "grid_CellMouseClick", grid, tik);
+                TestUi.Cagir(kasim, "grid_CellMouseClick", grid, tik);
                 Assert.Equal(TarihMod.Secilmemis, uc.SonSeciliKayit.Secili);
                 Assert.Equal(new ArrayList { new DateTime(2025, 1, 15) }, uc.SeciliGunler());
                 Assert.Equal(2, olay);
@@ -225,10 +225,10 @@ namespace Beyan.Tests
 
                 // A click on the marker column of the first node closes it, a second opens it.
                 g.grid.CurrentCell = g.grid.Rows[kok2].Cells[3];
-                Pencere.Cagir(g, "grid_CellClick", g.grid, new DataGridViewCellEventArgs(1, kok));
+                TestUi.Cagir(g, "grid_CellClick", g.grid, new DataGridViewCellEventArgs(1, kok));
                 Assert.Equal(ucGrid.NODE_ACIK.KAPALI, g.NodeDurum(kok));
                 Assert.False(g.Rows[alt].Visible || g.Rows[torun].Visible);
-                Pencere.Cagir(g, "grid_CellClick", g.grid, new DataGridViewCellEventArgs(1, kok));
+                TestUi.Cagir(g, "grid_CellClick", g.grid, new DataGridViewCellEventArgs(1, kok));
                 Assert.True(g.Rows[alt].Visible && g.Rows[torun].Visible);
                 Assert.Equal(Color.FromArgb(225, 225, 225), g.Rows[torun].DefaultCellStyle.BackColor);
             }
@@ -294,8 +294,12 @@ namespace Beyan.Tests
         }
 
         [Fact]
-        public void SaveToExcelWritesCsvAndOpensExcel()
+        public void CtrlEExportsTheGridToExcelForPermittedUsers()
         {
+            TestDb.YeniDB();
+            User admin = new User();
+            admin.FindByName("admin");
+            User.CurrentUser = admin;
             string log = Pencere.GeciciDosya(".log");
             Environment.SetEnvironmentVariable("EXCEL_LOG", log);
             string path = Environment.GetEnvironmentVariable("PATH");
@@ -307,17 +311,80 @@ namespace Beyan.Tests
                 ucGrid g = Doldur(f, Tutarlar());
                 g.Header = "Tutarlar";
                 g.ColumnVisible("TUR", false);
-                string hata = "";
+                KeyEventArgs ctrlE = new KeyEventArgs(Keys.Control | Keys.E);
+                // Without the SYS_EXCEL permission nothing happens.
+                TestUi.Cagir(g, "dataGridView1_KeyUp", g.grid, ctrlE);
+                Yetkilendirme.YetkiKaydet(admin.ID, 0, 1, YETKI_TIPI.OKU, YETKI_DURUMU.USER_GRANTED);
                 Pencere.Sirayla(Pencere.DosyaKaydet(csv));
-                Assert.True(WinUtil.SaveToExcel(g, "tablo.csv", ref hata));
+                TestUi.Cagir(g, "dataGridView1_KeyUp", g.grid, ctrlE);
             }
             string[] satirlar = File.ReadAllLines(csv, System.Text.Encoding.Default);
-            Assert.Equal("\"Tutarlar\";", satirlar[0]);
-            Assert.Equal("\"ID\";\"TUTAR\";", satirlar[1]);
-            Assert.Equal("\"1\";\"10.5\";", satirlar[2]);
+            Assert.Equal(new[] { "\"Tutarlar\";", "\"ID\";\"TUTAR\";", "\"1\";\"10.5\";" }, new[] { satirlar[0], satirlar[1], satirlar[2] });
             Assert.Equal(5, satirlar.Length);
             for (int i = 0; i < 50 && !File.Exists(log); i++) System.Threading.Thread.Sleep(100);
             Assert.Equal(csv, File.ReadAllText(log).Trim());
+        }
+
+        [Fact]
+        public void SearchBoxFindsByCodeByIdAndThroughTheSearchDialog()
+        {
+            TestDb.YeniDB();
+            ucSearchBox sb = new ucSearchBox();
+            using (Form f = Pencere.Goster(sb))
+            {
+                sb.LabelText = "İl Kodu";
+                sb.Label2Text = "İl";
+                sb.WhereSql = "";
+                sb.FromSql = "GEN_IL";
+                sb.IDFieldName = "IL_ID";
+                sb.KodFieldName = "IL_KOD";
+                sb.AciklamaFieldName = "IL_AD";
+                int olay = 0;
+                sb.AfterRefresh += delegate { olay++; };
+
+                sb.Kod = "35";
+                sb.Oku();
+                Assert.Equal(new[] { "35", "İzmir" }, new[] { sb.KayitID, sb.Aciklama });
+                sb.Refresh("6");
+                Assert.Equal(new[] { "06", "Ankara" }, new[] { sb.Kod, sb.Aciklama });
+                Assert.Equal(2, olay);
+                sb.Refresh("0");
+                Assert.Equal("", sb.Aciklama);
+
+                // The search dialog: a name criterion, search, pick the first row.
+                Pencere.Sirayla(d =>
+                {
+                    Winform.forms.FrmSearch s = (Winform.forms.FrmSearch)d;
+                    ((ucTextBox)s.TblSearch.Controls["ctrl_2_1"]).Text = "Burs";
+                    Pencere.Tikla(d, "Ara");
+                    Pencere.Tikla(d, "Seç");
+                });
+                TestUi.Cagir(sb, "btnAra_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "16", "16", "Bursa" }, new[] { sb.KayitID, sb.Kod, sb.Aciklama });
+                Assert.Equal(3, olay);
+            }
+        }
+
+        [Fact]
+        public void CheckListFromSqlKeepsCriteriaAsText()
+        {
+            TestDb.YeniDB();
+            ucCheckList chl = new ucCheckList();
+            using (Pencere.Goster(chl))
+            {
+                chl.DoubleChekList = true;
+                chl.InFieldName = "IL_ID";
+                chl.Sql.Select = "IL_ID, IL_AD";
+                chl.Sql.From = "GEN_IL";
+                chl.Sql.Where = "IL_ID <= 5";
+                chl.DataBind();
+                Assert.Equal("Adıyaman", chl.CheckList1.GetItemText(chl.CheckList1.Items[1]));
+                WinUtil.SetControlValue(chl, "1,3-5");
+                Assert.Equal("IL_ID IN (1, 3) AND IL_ID NOT IN (5)", chl.GetWhereSql());
+                Assert.Equal("1, 3-5", new WinUtil().getControlValue(chl));
+                WinUtil.SetControlValue(chl, "");
+                Assert.Equal("", chl.GetKriter());
+            }
         }
 
         [Fact]

@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Framework.lib;
 using Framework.pencere;
+using Framework.yetki;
 using Winform.forms;
+using Winform.yetki;
 using Winform.UserControls;
 using Xunit;
 
@@ -58,11 +60,6 @@ namespace Beyan.Tests
                 Bul<ComboBox>(f, c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = dosya;
                 Tikla(f, "Save");
             };
-        }
-
-        public static object Cagir(object o, string ad, params object[] a)
-        {
-            return o.GetType().GetMethod(ad, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, a);
         }
 
         public static T Alan<T>(object o, string ad)
@@ -150,6 +147,44 @@ namespace Beyan.Tests
             Pencere.Sirayla(f => Pencere.Tikla(f, "Vazgeç"));
             frm.ShowDialog();
             Assert.Equal("", frm.ImagePath);
+        }
+    
+        [Fact]
+        public void LoginLetsInActiveUsersWithTheirSqlLoginOnly()
+        {
+            TestDb.YeniDB();
+            DBObject db = new DBObject();
+            db.Execute("INSERT INTO SYS_USERS (USER_LOGIN_NAME, USER_AKTIF) VALUES ('ayse', 1)");
+            db.Execute("INSERT INTO SYS_USERS (USER_LOGIN_NAME, USER_AKTIF) VALUES ('eski', 0)");
+            db.Execute("EXEC sp_addlogin 'ayse', '" + User.SifreKodlaCozSql("gizli1", 0) + "'");
+            db.Execute("EXEC sp_addlogin 'eski', '" + User.SifreKodlaCozSql("gizli2", 0) + "'");
+            DataUtil.closeDB(ref db);
+
+            frmLogin frm = new frmLogin("4");
+            ucTextBox ad = Pencere.Alan<ucTextBox>(frm, "txtUserName");
+            ucTextBox sifre = Pencere.Alan<ucTextBox>(frm, "txtPassword");
+            Action dene = delegate { TestUi.Cagir(frm, "btnLogin_Click", null, EventArgs.Empty); };
+            var mesajlar = TestUi.Mesajlar(delegate
+            {
+                ad.Text = "ayse"; sifre.Text = "yanlis"; dene();
+                ad.Text = "eski"; sifre.Text = "gizli2"; dene();
+                ad.Text = "yok"; sifre.Text = ""; dene();
+            });
+            Assert.Equal(new[] { "Hatalı kullanıcı adı ya da şifre", "Silinmiş ya da geçersiz kullanıcı",
+                "Hatalı kullanıcı adı ya da şifre", "Çok fazla hatalı giriş denemesi" }, mesajlar);
+            Assert.False(frm.IsSuccess);
+            Assert.Equal("admin", AppSettings.MainDB.UserName);
+
+            Pencere.Sirayla(f =>
+            {
+                Pencere.Alan<ucTextBox>(f, "txtUserName").Text = "ayse";
+                Pencere.Alan<ucTextBox>(f, "txtPassword").Text = "gizli1";
+                Pencere.Tikla(f, "Giriş");
+            });
+            Assert.True(Login.ShowLogin("4"));
+            Assert.Equal("ayse", User.CurrentUser.LoginName);
+            Assert.Equal("gizli1", User.CurrentUser.Password);
+            Assert.Equal("ayse", AppSettings.MainDB.UserName);
         }
     }
 }

@@ -37,6 +37,8 @@ namespace Winform.forms
 			pgKriter.Controls.Add(TblSearch);
 			pgKriter.Controls.Add(btnAra);
 
+			// Results come from the main database unless Search.db is set.
+			GrdResult.GridConnectParams = Framework.lib.AppSettings.MainDB;
 			GrdResult.Dock = DockStyle.Fill;
 			GrdResult.DoubleClick += new EventHandler(sec_Click);
 			btnSec.Text = "Seç";

@@ -73,13 +73,10 @@ namespace Winform.yetki
 			cp.Password = User.SifreKodlaCozSql(txtPassword.Text, 0);
 
 			DBObject db = new DBObject(cp);
-			bool baglandi = DBObject.ConnectionIsOpen(db);
-			DataUtil.closeDB(ref db);
-			if (baglandi)
+			if (DBObject.ConnectionIsOpen(db))
 			{
-				AppSettings.MainDB = cp;
-				DBObject.dbGen = null;
 				User user = new User();
+				user.DB = db;
 				user.FindByName(txtUserName.Text);
 				if (user.ID <= 0)
 					MessageBox.Show("Hatalı kullanıcı adı ya da şifre");
@@ -87,7 +84,11 @@ namespace Winform.yetki
 					MessageBox.Show("Silinmiş ya da geçersiz kullanıcı");
 				else
 				{
+					DataUtil.closeDB(ref db);
+					user.DB = null;
 					user.Password = txtPassword.Text;
+					AppSettings.MainDB = cp;
+					DBObject.dbGen = null;
 					User.CurrentUser = user;
 					IsSuccess = true;
 					Close();
@@ -96,6 +97,7 @@ namespace Winform.yetki
 			}
 			else
 				MessageBox.Show("Hatalı kullanıcı adı ya da şifre");
+			DataUtil.closeDB(ref db);
 
 			hataSayac++;
 			if (hataSayac == 3)
