@@ -348,8 +348,13 @@ namespace Beyan.Tests
                 sb.Refresh("6");
                 Assert.Equal(new[] { "06", "Ankara" }, new[] { sb.Kod, sb.Aciklama });
                 Assert.Equal(2, olay);
-                sb.Refresh("0");
-                Assert.Equal("", sb.Aciklama);
+                int yok = 0;
+                sb.AfterNoRecord += delegate { yok++; };
+                sb.Refresh("999");
+                Assert.Equal(new[] { "", "" }, new[] { sb.Kod, sb.Aciklama });
+                Assert.Equal(1, yok);
+                sb.AdEnabled = true;
+                Assert.True(sb.AdEnabled);
 
                 // The search dialog: a name criterion, search, pick the first row.
                 Pencere.Sirayla(d =>
