@@ -367,6 +367,18 @@ namespace Beyan.Tests
                 TestUi.Cagir(sb, "btnAra_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "16", "16", "Bursa" }, new[] { sb.KayitID, sb.Kod, sb.Aciklama });
                 Assert.Equal(3, olay);
+
+                // Without a code: id and name only.
+                sb.Tipi = ARAMATIPI.ID_AD;
+                sb.KodFieldName = "";
+                Pencere.Sirayla(d =>
+                {
+                    ((ucTextBox)((Winform.forms.FrmSearch)d).TblSearch.Controls["ctrl_1_1"]).Text = "Kon";
+                    Pencere.Tikla(d, "Ara");
+                    Pencere.Tikla(d, "Seç");
+                });
+                TestUi.Cagir(sb, "btnAra_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "42", "Konya" }, new[] { sb.KayitID, sb.Aciklama });
             }
         }
 
