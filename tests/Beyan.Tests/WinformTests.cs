@@ -16,11 +16,14 @@ namespace Beyan.Tests
     /// <summary>Drives modal windows from a WinForms timer and reaches private members.</summary>
     public static class Pencere
     {
-        /// <summary>Runs each step on the next modal window that opens, in turn.</summary>
+        private static Timer onceki;
+
+        /// <summary>Runs each step on the next modal window that opens, in turn (a new call ends the last).</summary>
         public static Timer Sirayla(params Action<Form>[] adimlar)
         {
+            if (onceki != null) onceki.Stop();
             int i = 0;
-            Timer t = new Timer();
+            Timer t = onceki = new Timer();
             t.Interval = 150;
             t.Tick += delegate
             {
