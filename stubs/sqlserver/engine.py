@@ -2,6 +2,8 @@
 # variables, IF/WHILE, scalar functions and procedures of the schema script, sp_addlogin and
 # friends) on one SQLite database file per catalog. Used by server.py.
 import ctypes
+import ctypes.util
+import sys
 import datetime
 import math
 import os
@@ -9,6 +11,7 @@ import random
 import re
 import sqlite3
 import threading
+import traceback
 import uuid
 
 from tsql import (SqlError, Tok, Parser, Stmt, Ctx, Translator, tokenize, sig, unq, strval, qs, qi,
@@ -20,7 +23,9 @@ BUSY_MS = 5000
 # ---------------------------------------------------------------- column types of a statement
 
 try:
-    _lib = ctypes.CDLL("libsqlite3.so.0")
+    if sys.implementation.name != "cpython":
+        raise OSError("the connection handle is read from CPython's connection object")
+    _lib = ctypes.CDLL(ctypes.util.find_library("sqlite3") or "libsqlite3.so.0")
     _lib.sqlite3_prepare_v2.argtypes = [ctypes.c_void_p, ctypes.c_char_p, ctypes.c_int,
                                         ctypes.POINTER(ctypes.c_void_p), ctypes.c_void_p]
     _lib.sqlite3_column_decltype.restype = ctypes.c_char_p
@@ -477,11 +482,12 @@ class Logins:
                 c.close()
 
     def check(self, name, password):
+        # known logins need their password; admin and unknown logins get in with an empty one
+        if (name or "").lower() == "admin" and password == "":
+            return True
         r = self._do("SELECT password FROM syslogins WHERE name = ?", (name,))
         if not r:
-            return True
-        if name.lower() == "admin" and password == "":
-            return True
+            return password == ""
         return (r[0][0] or "") == password
 
     def add(self, name, password, db):
@@ -534,6 +540,7 @@ class Session:
         self.identity_tables = set()
         self.schema_ver = None
         self.out = None
+        self.initial_db = dbname
         if conn is not None:
             self.conn = conn
             self.dbname = dbname
@@ -553,8 +560,21 @@ class Session:
         if self.conn is not None:
             self.close()
         self.conn = open_db(path, self)
+        self.path = path
+        self.ino = _ino(path)
         self.dbname = dbname
+        self.schema_ver = None
         self.load_schema()
+
+    def check_file(self):
+        """Reopens the database when its file was replaced (the program restores backups by copying)."""
+        path = getattr(self, "path", None)
+        if path is None:
+            return
+        ino = _ino(path)
+        if ino is not None and ino != self.ino:
+            self.trancount = 0
+            self.use(self.dbname)
 
     def close(self):
         if self.conn is not None:
@@ -614,11 +634,13 @@ class Session:
     # -- requests
     def reset(self):
         """Connection reset of a pooled connection: roll back, options back to defaults."""
-        if self.trancount:
-            self.conn.execute("ROLLBACK") if self.conn.in_transaction else None
-            self.trancount = 0
+        if self.conn.in_transaction:
+            self.conn.execute("ROLLBACK")
+        self.trancount = 0
         self.ctx.concat_null = True
         self.ctx.dmy = False
+        if self.dbname != self.initial_db and self.initial_db:
+            self.use(self.initial_db)
 
     def batch(self, text, params=None, ptypes=None, rpc=False):
         """Runs a T-SQL batch; returns a Result. params: dict lower name -> value."""
@@ -630,6 +652,7 @@ class Session:
             scope["vars"].update(params)
             scope["types"].update(ptypes or {})
         try:
+            self.check_file()
             self.load_schema()
             stmts = Parser(tokenize(text)).statements()
             self.run(stmts, scope)
@@ -637,6 +660,13 @@ class Session:
             pass
         except SqlError as e:
             self.fail(e, res)
+        except sqlite3.Error as e:
+            self.fail(map_error(e, self), res)
+        except (Break, Continue):
+            self.fail(SqlError(135, "Cannot use a BREAK statement outside the scope of a WHILE statement.", 15), res)
+        except Exception as e:
+            traceback.print_exc()
+            self.fail(SqlError(50000, "Internal error of the SQL Server stand-in: %r" % e), res)
         return res
 
     def fail(self, e, res):
@@ -646,8 +676,6 @@ class Session:
         if self.conn is not None and self.conn.in_transaction and e.number not in (3902, 3903):
             try:
                 self.conn.execute("ROLLBACK")
-                if self.trancount:
-                    self.conn.execute("BEGIN")
             except sqlite3.Error:
                 pass
         self.error = e.number
@@ -659,11 +687,17 @@ class Session:
         self.out = res
         self.scope_identity = None
         try:
+            self.check_file()
             self.load_schema()
             rv = self.call_proc(name, [(p[0], p[1]) for p in params], {"vars": {}, "types": {}})
             res.add("ret", rv or 0)
         except SqlError as e:
             self.fail(e, res)
+        except sqlite3.Error as e:
+            self.fail(map_error(e, self), res)
+        except Exception as e:
+            traceback.print_exc()
+            self.fail(SqlError(50000, "Internal error of the SQL Server stand-in: %r" % e), res)
         return res
 
     # -- interpreter
@@ -768,7 +802,7 @@ class Session:
             return self.set(toks, scope)
         if k == "use":
             old = self.dbname
-            self.use(unq(toks[1]))
+            self.use("".join(unq(t) if is_name(t) else t.t for t in toks[1:]), create=True)
             self.out.add("db", self.dbname, old)
             return self.done()
         if k == "print":
@@ -817,11 +851,16 @@ class Session:
         if self.trancount == 0:
             if self.conn.in_transaction:
                 self.conn.execute("ROLLBACK")
-            self.conn.execute("BEGIN")
             self.tran_id += 1
             self.out.add("tran", 8, None, self.tran_id)
         self.trancount += 1
         self.done()
+
+    def write(self):
+        """Starts the SQLite transaction of an open T-SQL transaction before its first write, so
+        that reads hold no lock between statements (as READ COMMITTED does)."""
+        if self.trancount and not self.conn.in_transaction:
+            self.conn.execute("BEGIN")
 
     def commit(self):
         if self.trancount == 0:
@@ -835,12 +874,9 @@ class Session:
                 self.trancount = 1
                 raise map_error(e, self)
             self.out.add("tran", 9, self.tran_id, None)
-            self.checkpoint()
         self.done()
 
     def rollback(self, toks):
-        if len(toks) > 1 and toks[-1].u not in ("TRAN", "TRANSACTION", "WORK") and self.trancount and False:
-            pass
         if self.trancount == 0:
             raise SqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.")
         if self.conn.in_transaction:
@@ -848,12 +884,6 @@ class Session:
         self.trancount = 0
         self.out.add("tran", 10, self.tran_id, None)
         self.done()
-
-    def checkpoint(self):
-        try:
-            self.conn.execute("PRAGMA wal_checkpoint(PASSIVE)").fetchall()
-        except sqlite3.Error:
-            pass
 
     # -- variables and options
     def declare(self, toks, scope):
@@ -986,14 +1016,13 @@ class Session:
         elif verb == "DELETE":
             toks = fix_delete_from(toks)
         sql = self.tr(toks, scope)
+        self.write()
         cur = self.sql(sql, scope)
         n = cur.rowcount
         if verb == "INSERT" and table is not None and table.upper() in self.identity_tables and n > 0:
             self.identity = cur.lastrowid
             self.scope_identity = cur.lastrowid
         self.rowcount = n
-        if not self.conn.in_transaction:
-            self.checkpoint()
         self.done(n)
 
     # -- EXEC
@@ -1136,6 +1165,7 @@ class Session:
 
     # -- DDL
     def create(self, toks, scope):
+        self.write()
         w = toks[1].u if len(toks) > 1 else ""
         if w == "TABLE":
             sql = create_table(toks, self)
@@ -1159,6 +1189,7 @@ class Session:
         self.done()
 
     def alter(self, toks, scope):
+        self.write()
         if len(toks) < 3 or toks[1].u != "TABLE":
             self.done()   # ALTER DATABASE / LOGIN / ...: nothing to keep
             return
@@ -1167,6 +1198,7 @@ class Session:
         self.done()
 
     def drop(self, toks, scope):
+        self.write()
         w = toks[1].u
         i = 2
         if_exists = False
@@ -1198,6 +1230,7 @@ class Session:
         self.done()
 
     def module(self, s, scope):
+        self.write()
         toks = s.toks
         what = s.what
         text = join_sp(toks)
@@ -1286,9 +1319,6 @@ def fix_update_from(toks):
     cond = rest[on + 1:wh] if wh is not None else rest[on + 1:]
     where = rest[wh + 1:] if wh is not None else []
     head = toks[:fr]
-    if alias and alias != target:
-        # the target was named by its alias: use the table name
-        pass
     out = head + [Tok("ident", "FROM")] + src + [Tok("ident", "WHERE"), Tok("punct", "(")] + cond + [Tok("punct", ")")]
     if where:
         out += [Tok("ident", "AND"), Tok("punct", "(")] + where + [Tok("punct", ")")]
@@ -1522,8 +1552,12 @@ def create_table(toks, sess):
                 parts.append("REFERENCES %s%s" % (qi(rt), ref))
                 j = k
                 while j + 1 < len(d) and d[j].u == "ON":
-                    parts.append(" ".join(x.t for x in d[j:j + 3] if True) if d[j + 2].u != "NO" else "ON %s NO ACTION" % d[j + 1].u)
-                    j += 3 if d[j + 2].u not in ("NO", "SET") else 4
+                    if d[j + 2].u in ("NO", "SET"):
+                        parts.append("ON %s %s %s" % (d[j + 1].u, d[j + 2].u, d[j + 3].u))
+                        j += 4
+                    else:
+                        parts.append("ON %s %s" % (d[j + 1].u, d[j + 2].u))
+                        j += 3
                 continue
             if u == "CHECK":
                 k = _close(d, j + 1)
@@ -1732,7 +1766,6 @@ def set_default(sess, table, col, expr):
         key = qi(col).upper() + " "
         for n, l in enumerate(lines):
             if l.upper().startswith(key):
-                l = re.sub(r"\s+DEFAULT \(.*?\)(?=,?$)", "", l) if False else l
                 if l.endswith(","):
                     lines[n] = l[:-1] + " DEFAULT (" + expr + "),"
                 else:
@@ -1808,6 +1841,15 @@ def open_db(path, sess):
     c.execute("PRAGMA foreign_keys = ON")
     c.execute("PRAGMA busy_timeout = %d" % BUSY_MS)
     if path != ":memory:":
-        c.execute("PRAGMA journal_mode = WAL").fetchall()
+        # a rollback journal keeps the whole database in its one file, which the program copies
+        c.execute("PRAGMA journal_mode = DELETE").fetchall()
         c.execute("PRAGMA synchronous = NORMAL")
     return c
+
+
+def _ino(path):
+    try:
+        st = os.stat(path)
+        return (st.st_dev, st.st_ino)
+    except OSError:
+        return None
