@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using beyan;
 using beyan.Forms;
@@ -21,10 +20,8 @@ namespace Beyan.Tests
         public SorguTests()
         {
             TestDb.YeniDB();
-            // GibBot and FrmSorgu read the PDF folder from the config file once per run, so it
-            // stays the same folder from run to run
-            pdf = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdf");
-            AppSettings.SaveConfigValue("pdfpath", pdf, "");
+            // the PDF folder of the config file (App.config) must exist
+            pdf = AppSettings.getConfigValue("pdfpath", "");
             Directory.CreateDirectory(pdf);
         }
 
@@ -73,11 +70,6 @@ namespace Beyan.Tests
             return frm;
         }
 
-        private static T Alan<T>(object nesne, string ad)
-        {
-            return (T)nesne.GetType().GetField(ad, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(nesne);
-        }
-
         [Fact]
         public void KontrolEtListsTheExpectedReturnsAndShowsChilkatsRefusal()
         {
@@ -90,8 +82,8 @@ namespace Beyan.Tests
 
             MainForm main;
             FrmSorgu frm = SorguAc(out main);
-            ucComboBox ay = Alan<ucComboBox>(frm, "cboBasAy");
-            Alan<ucComboBox>(frm, "cboBasYil").ValueInt = 2024;
+            ucComboBox ay = Yansima.Alan<ucComboBox>(frm, "cboBasAy");
+            Yansima.Alan<ucComboBox>(frm, "cboBasYil").ValueInt = 2024;
             Action kontrolEt = delegate { TestUi.Cagir(frm, "btnListele_Click", null, EventArgs.Empty); };
 
             ay.SelectedIndex = 0;
@@ -115,7 +107,7 @@ namespace Beyan.Tests
 
             // Nothing came from the portal: every expected return is red, and the withholding
             // return of the other period length, and Form Ba/Bs outside balance-sheet books, white.
-            ucGrid liste = Alan<ucGrid>(frm, "grdListe");
+            ucGrid liste = Yansima.Alan<ucGrid>(frm, "grdListe");
             Assert.Equal(2, liste.Rows.Count);
             Func<int, string, Color> renk = (r, kod) => liste.Rows[r].Cells[liste.GetColIndex(kod)].Style.BackColor;
             Assert.Equal("ALFA LTD", liste.GetValue(0, "MKL_UNVAN"));
@@ -181,9 +173,9 @@ namespace Beyan.Tests
             int alfa = Mukellef("1111111111", "", "ALFA LTD", DEFTER_TUTMA_TURU.BILANCO, MUHTASAR_TIP.AYLIK);
             MainForm main;
             FrmSorgu frm = SorguAc(out main);
-            Alan<ucComboBox>(frm, "cboBasAy").ValueInt = 5;
-            Alan<ucComboBox>(frm, "cboBasYil").ValueInt = 2024;
-            ucGrid gib = Alan<ucGrid>(frm, "grdGibSonuc");
+            Yansima.Alan<ucComboBox>(frm, "cboBasAy").ValueInt = 5;
+            Yansima.Alan<ucComboBox>(frm, "cboBasYil").ValueInt = 2024;
+            ucGrid gib = Yansima.Alan<ucGrid>(frm, "grdGibSonuc");
             GibGibiDoldur(gib,
                 "B1|T1|x|KDV1|1111111111|ALFA LTD|ALFA LTD|Seyhan|04/2024-04/2024|Onaylandı",
                 "B2||x|MUH|1111111111||ALFA...|Seyhan|02/2024-04/2024|Onaylandı");
