@@ -565,7 +565,7 @@ namespace Framework.yetki.forms
                 return;
             }
 
-            treeView1.Nodes.Remove(selNode);
+            selNode.Remove();
             DataUtil.closeDB(ref ref_db);
 
         }
