@@ -7,6 +7,7 @@ ROOT="$(cd "$(dirname "$0")/.." && pwd)"
 dotnet build "$ROOT/Beyan.sln" -v q -nologo
 BIN="$ROOT/003_Beyan/bin/Debug/net48"
 cd "$BIN"
+mkdir -p pdf  # pdfpath of App.config: FrmSorgu's query stops before the portal when it is missing
 bash "$ROOT/stubs/sqlserver/start.sh" 1433 "$BIN" &
 SQL_PID=$!
 trap 'kill $SQL_PID 2>/dev/null' EXIT

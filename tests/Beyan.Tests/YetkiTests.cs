@@ -122,14 +122,24 @@ namespace Beyan.Tests
         [Fact]
         public void FrmYetkiAtamaGroupGrantAndUsersOwnDenial()
         {
-            int grup = Grup("Muhasebe");
+            MainForm main = new MainForm();
+            acik = main;
+            main.Show();
+            // the group is made in FrmYetkiGrup, in the chamber of SYS_ODA 1
+            FrmYetkiGrup grupFrm = new FrmYetkiGrup();
+            grupFrm.MdiParent = main;
+            grupFrm.Show();
+            grupFrm.clsForm.New_Click();
+            Yansima.Alan<ucTextBox>(grupFrm, "txtGRUP_ADI").Text = "Muhasebe";
+            Yansima.Alan<ucComboBox>(grupFrm, "cboGRUP_ODA_ID").ValueInt = 1;
+            Assert.Equal(new[] { "Kayıt yapıldı." }, TestUi.Mesajlar(delegate { TestUi.Cagir(grupFrm.clsForm, "btnSave_Click", null, EventArgs.Empty); }));
+            Grup kayit = new Grup();
+            Assert.Equal(0, kayit.FindByDt("GRUP_ADI = 'Muhasebe' AND GRUP_ODA_ID = 1"));
+            int grup = kayit.ID;
             int ayse = Kullanici("ayse", grup);
             int veli = Kullanici("veli", grup);
             int tanim = Tanim("FRM_MKL");
 
-            MainForm main = new MainForm();
-            acik = main;
-            main.Show();
             FrmYetkiAtama frm = new FrmYetkiAtama(1);
             frm.MdiParent = main;
             frm.Show();
