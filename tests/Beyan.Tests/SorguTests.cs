@@ -177,7 +177,7 @@ namespace Beyan.Tests
             Yansima.Alan<ucComboBox>(frm, "cboBasYil").ValueInt = 2024;
             ucGrid gib = Yansima.Alan<ucGrid>(frm, "grdGibSonuc");
             GibGibiDoldur(gib,
-                "B1|T1|x|KDV1|1111111111|ALFA LTD|ALFA LTD|Seyhan|04/2024-04/2024|Onaylandı",
+                "B1|T1|x|KDV1|1111111111|ALFA LİMİTED ŞİRKETİ|ALFA LTD|Seyhan|04/2024-04/2024|Onaylandı",
                 "B2||x|MUH|1111111111||ALFA...|Seyhan|02/2024-04/2024|Onaylandı");
             TestUi.Cagir(frm, "SaveSorgu");
 
@@ -189,6 +189,7 @@ namespace Beyan.Tests
             Assert.Equal("KDV1", dt.getStr(0, "SORGU_VK_KOD"));
             Assert.Equal("T1", dt.getStr(0, "SORGU_TAHAKKUK_ID"));
             Assert.Equal(4, dt.getInt(0, "SORGU_DONEM_AY"));
+            Assert.Equal("ALFA LİMİTED ŞİRKETİ", dt.getStr(0, "SORGU_UNVAN"));
             Assert.Equal("MUH3", dt.getStr(1, "SORGU_VK_KOD"));
             Assert.Equal("ALFA", dt.getStr(1, "SORGU_UNVAN"));
             Assert.Equal(2, dt.getInt(1, "SORGU_DONEM_AY"));

@@ -547,7 +547,7 @@ namespace beyan.Forms {
                 schema.Donem = BEY_DONEM;
                 schema.VD = VD_AD;
                 schema.Vno = MKL_VD_NO;
-                schema.Unvan = MKL_UNVAN;
+                schema.Unvan = unvan;
                 schema.Durum = 0;
                 schema.BeyanId = BEY_BEYAN_ID;
                 schema.TahakkukId = BEY_TAHAKKUK_ID;
