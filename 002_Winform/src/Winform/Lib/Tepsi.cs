@@ -1,5 +1,4 @@
 using System;
-using DataDynamics.ActiveReports.Export.Pdf;
 using System.Drawing.Printing;
 using Framework.lib;
 using DataDynamics.ActiveReports;
