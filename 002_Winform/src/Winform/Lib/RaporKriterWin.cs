@@ -98,7 +98,6 @@ namespace Winform.lib
                     UserControls.ucCheckBox ctrl1 = (UserControls.ucCheckBox)ctrl;
                     if (ctrl1.Checked == false)
                         continue;
-                    MessageBox.Show("Test");
                 }
 
                 RaporKriterDetay kDetay = new RaporKriterDetay();

@@ -6,7 +6,7 @@ namespace Winform.rapor
     {
         public static string SaveToExcel(DataDynamics.ActiveReports.ActiveReport rpt)
         {
-            string fileName = Winform.lib.WinUtil.SaveAsGetFileName("xls files (*.xls)");
+            string fileName = Winform.lib.WinUtil.SaveAsGetFileName("xls files (*.xls)|*.xls");
             DataDynamics.ActiveReports.Export.Xls.XlsExport excel = new DataDynamics.ActiveReports.Export.Xls.XlsExport();
             excel.UseCellMerging = true;
             excel.Export(rpt.Document, fileName);

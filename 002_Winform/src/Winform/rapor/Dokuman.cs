@@ -160,6 +160,8 @@ namespace Winform.rapor
                     rtfListe.Html = s.ToString();
                     DataUtil.closeDataTable(ref DT);
                 }
+                else
+                    this.rtfListe.Visible = false;
             }
 
 
