@@ -94,10 +94,11 @@ namespace Beyan.Tests
             dt.Columns.Add("tabloSql");
             dt.Rows.Add("<p>Sayın <b>Ali</b></p>", resim, "SELECT 1 AS NO, 'Kira' AS KALEM, 1500 AS TUTAR");
             dt.Rows.Add("", "", "");
+            dt.Rows.Add("", "/yok/imza.png", "");
 
             Dokuman rpt = new Dokuman(true, "Genel duyuru", false, 20, 25, 25, 20, 0, 0);
             rpt.DataSource = dt;
-            rpt.Run();
+            Assert.Equal(new[] { "/yok/imza.png resim dosyası bulunamadı" }, TestUi.Mesajlar(rpt.Run));
 
             List<PageItem> govde = Ogeler(rpt, "rtb");
             Assert.Equal("<p>Sayın <b>Ali</b></p>", govde[0].Html);
@@ -105,6 +106,7 @@ namespace Beyan.Tests
             List<PageItem> resimler = Ogeler(rpt, "Picture1");
             Assert.NotNull(resimler[0].Image);
             Assert.Null(resimler[1].Image);
+            Assert.Null(resimler[2].Image);
             // The table of the first letter only: the second has no tabloSql.
             List<PageItem> tablo = Ogeler(rpt, "rtfListe");
             Assert.Single(tablo);
@@ -215,6 +217,8 @@ namespace Beyan.Tests
             {
                 Assert.True(RawPrinterHelper.SendStringToPrinter("Muhasebe HP", "^XA^FDBeyan^XZ", "Etiket 1"));
                 Assert.Equal("^XA^FDBeyan^XZ", File.ReadAllText(Path.Combine(klasor, "Muhasebe_HP-Etiket_1-1.prn")));
+                Assert.Equal(new[] { "Printer yazma hatası :1801, Hatalı yazıcı ismi." },
+                    TestUi.Mesajlar(() => RawPrinterHelper.SendStringToPrinter("", "x", "Etiket 2")));
             }
             finally
             {
@@ -250,6 +254,10 @@ namespace Beyan.Tests
             drpTur.SelectedIndex = 2;
             chkAktif.Checked = true;
             RaporKriterWin kriter = new RaporKriterWin(frm, 7, grd);
+            Assert.Equal(new[] { "Kriter adı boş bırakılamaz!" }, TestUi.Mesajlar(() =>
+            {
+                using (new Diyalog(Diyalog.Yaz(""))) kriter.SaveKriter();
+            }));
             using (new Diyalog(Diyalog.Yaz("Aylık"), Diyalog.Tikla("OK")))
                 kriter.SaveKriter();
 
