@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -206,6 +207,19 @@ namespace Beyan.Tests
             Assert.True(Tepsi.TepsiBul("Elle besleme 1", "Manual Feed 1"));
             Assert.False(Tepsi.TepsiBul("Tepsi", "Auto Select"));
             Assert.False(Tepsi.TepsiBul(null, "Tray 1"));
+
+            // On a report, with the trays of the machine's printer (CUPS; its PDF queue has none, so
+            // the test gives it two): the first match goes to the report and the print document.
+            Dokuman rpt = new Dokuman(true, "", false, 0, 0, 0, 0, 0, 0);
+            string yazici = new PrinterSettings().PrinterName;
+            rpt.Document.Printer.PrinterName = yazici;
+            rpt.Document.Printer.PrinterSettings.PaperSources.Add(new PaperSource { SourceName = "Manual Feed 1", RawKind = 4 });
+            rpt.Document.Printer.PrinterSettings.PaperSources.Add(new PaperSource { SourceName = "Tray 1", RawKind = 257 });
+            Assert.True(Tepsi.SetPrinterTepsi(yazici, "Tepsi 1", rpt));
+            Assert.Equal("Tray 1", rpt.PageSettings.PaperSourceName);
+            Assert.Equal((PaperSourceKind)257, rpt.PageSettings.PaperSource);
+            Assert.Equal("Tray 1", rpt.Document.Printer.DefaultPageSettings.PaperSource.SourceName);
+            Assert.False(Tepsi.SetPrinterTepsi(yazici, "Tepsi 3", rpt));
         }
 
         [Fact]
