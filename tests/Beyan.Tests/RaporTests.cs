@@ -40,12 +40,12 @@ namespace Beyan.Tests
                     Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
                     if (f == null || f == son || adimlar.Count == 0) return;
                     son = f;
-                    adimlar.Dequeue()(f);
+                    // Run outside the tick: a dialog the step opens needs the timer again.
+                    Action<Form> adim = adimlar.Dequeue();
+                    f.BeginInvoke((MethodInvoker)delegate { adim(f); });
                 };
                 timer.Start();
             }
-
-            public int Kalan { get { return adimlar.Count; } }
 
             public void Dispose() { timer.Dispose(); }
 
@@ -263,6 +263,7 @@ namespace Beyan.Tests
             sahalar.Columns.Add("SAHA");
             sahalar.Rows.Add(1, "MUKELLEF_AD");
             grd.RefreshGrid(sahalar);
+            grd.setRowMode();
 
             txtAd.ValueData = "Ali";
             drpTur.SelectedIndex = 2;
@@ -272,8 +273,10 @@ namespace Beyan.Tests
             {
                 using (new Diyalog(Diyalog.Yaz(""))) kriter.SaveKriter();
             }));
-            using (new Diyalog(Diyalog.Yaz("Aylık"), Diyalog.Tikla("OK")))
-                kriter.SaveKriter();
+            Assert.Equal(new[] { "Kayıt yapıldı" }, TestUi.Mesajlar(() =>
+            {
+                using (new Diyalog(Diyalog.Yaz("Aylık"))) kriter.SaveKriter();
+            }));
 
             dataTable baslik = DBObject.DB.dataTable("SELECT * FROM SYS_RAP_KRIT");
             Assert.Equal(1, baslik.Rows.Count);

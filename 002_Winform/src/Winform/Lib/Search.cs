@@ -95,7 +95,7 @@ namespace Winform.lib
 				}
 
 				if (hideOnSelect)
-					frmSearch.Hide();
+					frmSearch.Close();
 
 			}
 		}

@@ -38,6 +38,8 @@ namespace Winform.forms
 			pgKriter.Controls.Add(btnAra);
 
 			GrdResult.Dock = DockStyle.Fill;
+			// Search without its own db refreshes this grid on the program's database.
+			GrdResult.GridConnectParams = Framework.lib.AppSettings.MainDB;
 			GrdResult.DoubleClick += new EventHandler(sec_Click);
 			btnSec.Text = "Seç";
 			btnSec.Dock = DockStyle.Bottom;
