@@ -43,6 +43,7 @@ namespace DataDynamics.ActiveReports.Document
             if (r != null)
                 Html = r.Html;
             Picture p = c as Picture;
+            IsPicture = p != null;
             if (p != null)
                 Image = p.Image;
         }
@@ -57,6 +58,7 @@ namespace DataDynamics.ActiveReports.Document
         public string Text { get; private set; }
         public string Html { get; private set; }
         public Image Image { get; private set; }
+        public bool IsPicture { get; private set; }
     }
 
     public class Printer : PrintDocument
