@@ -12,6 +12,7 @@ namespace Beyan.Tests
     {
         public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK)
         {
+            Pencere.Durdur();
             List<string> mesajlar = new List<string>();
             Timer t = new Timer();
             t.Interval = 50;

@@ -18,6 +18,9 @@ namespace Beyan.Tests
     {
         private static Timer onceki;
 
+        /// <summary>Stops the steps left over from an earlier test.</summary>
+        public static void Durdur() { if (onceki != null) onceki.Stop(); }
+
         /// <summary>Runs each step on the next modal window that opens, in turn (a new call ends the last).</summary>
         public static Timer Sirayla(params Action<Form>[] adimlar)
         {
