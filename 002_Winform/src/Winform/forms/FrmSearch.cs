@@ -37,9 +37,9 @@ namespace Winform.forms
 			pgKriter.Controls.Add(TblSearch);
 			pgKriter.Controls.Add(btnAra);
 
-			GrdResult.Dock = DockStyle.Fill;
-			// Search without its own db refreshes this grid on the program's database.
+			// Results come from the main database unless Search.db is set.
 			GrdResult.GridConnectParams = Framework.lib.AppSettings.MainDB;
+			GrdResult.Dock = DockStyle.Fill;
 			GrdResult.DoubleClick += new EventHandler(sec_Click);
 			btnSec.Text = "Seç";
 			btnSec.Dock = DockStyle.Bottom;
