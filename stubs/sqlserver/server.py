@@ -647,7 +647,10 @@ def main():
     ap.add_argument("--port", type=int, default=int(os.environ.get("SQLSERVER_PORT", "1433")))
     ap.add_argument("--dir", default=os.environ.get("SQLSERVER_DIR", "."))
     ap.add_argument("--host", default="127.0.0.1")
+    ap.add_argument("--until-stdin-closes", action="store_true", help="exit when the parent closes stdin")
     a = ap.parse_args()
+    if a.until_stdin_closes:
+        threading.Thread(target=lambda: (sys.stdin.read(), os._exit(0)), daemon=True).start()
     srv = TdsServer((a.host, a.port), Handler)
     srv.engine = Server(a.dir)
     log("listening on %s:%d, databases in %s" % (a.host, a.port, srv.engine.folder))

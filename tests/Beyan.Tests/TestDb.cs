@@ -41,8 +41,9 @@ namespace Beyan.Tests
             Klasor = Path.Combine(Path.GetTempPath(), "beyantest_" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Klasor);
             ProcessStartInfo psi = new ProcessStartInfo("python3",
-                "\"" + Path.Combine(RepoKoku, "stubs/sqlserver/server.py") + "\" --port " + Port + " --dir \"" + Klasor + "\"");
+                "\"" + Path.Combine(RepoKoku, "stubs/sqlserver/server.py") + "\" --until-stdin-closes --port " + Port + " --dir \"" + Klasor + "\"");
             psi.UseShellExecute = false;
+            psi.RedirectStandardInput = true;
             sunucu = Process.Start(psi);
             AppDomain.CurrentDomain.ProcessExit += delegate { try { sunucu.Kill(); } catch { } };
             for (int i = 0; i < 100; i++)

@@ -39,6 +39,7 @@ namespace Beyan.Tests
             BindingFlags bf = BindingFlags.NonPublic | BindingFlags.Instance;
             Type t = typeof(SerialPort).Assembly.GetType("System.IO.Ports.SerialPortStream");
             object akis = FormatterServices.GetUninitializedObject(t);
+            GC.SuppressFinalize(akis); // the FileStream owns the descriptor
             t.GetField("fd", bf).SetValue(akis, fs.SafeFileHandle.DangerousGetHandle().ToInt32());
             t.GetField("read_timeout", bf).SetValue(akis, 2000);
             t.GetField("write_timeout", bf).SetValue(akis, 2000);
