@@ -21,6 +21,7 @@ namespace beyan
         {
             Text = "Beyanname Takip";
             IsMdiContainer = true;
+            Size = new System.Drawing.Size(1024, 700);
             WindowState = FormWindowState.Maximized;
 
             MenuStrip menu = new MenuStrip();
