@@ -39,8 +39,8 @@ namespace beyan.Forms
 
             cboUye.LoadData(Uye.SelectSql(), true);
             // When the member list has exactly one entry, it is picked automatically. Index 1
-            // skips the blank row that LoadData appears to add at index 0.
-            if (cboUye.ItemCount == 1)
+            // skips the blank row that LoadData adds at index 0.
+            if (cboUye.ItemCount == 2)
             {
                 cboUye.SelectedIndex = 1;
             }
@@ -152,7 +152,7 @@ namespace beyan.Forms
                 // WinUtil.Pause.
                 if (pause)
                 {
-                    if (!WinUtil.DevamOnayi("Yazdırma işlemini kesmek istediğinize emin misiniz?"))
+                    if (WinUtil.DevamOnayi("Yazdırma işlemini kesmek istediğinize emin misiniz?"))
                     {
                         break;
                     }
@@ -162,7 +162,7 @@ namespace beyan.Forms
                 {
                     string dosyaAd = grdListe.GetValue(i,"SORGU_DOSYA_AD");
                     string unvan = grdListe.GetValue(i, "Unvan");
-                    string beyanTip = grdListe.GetValue(i, "beyanTipi");
+                    string beyanTip = grdListe.GetValue(i, "Beyan Tipi");
                     bool yazdirildi = false;
                     int retVal = 0;
                     if(beyanSec == true )
@@ -230,19 +230,19 @@ namespace beyan.Forms
             bool yazdirildi = false;
             if(beyan)
             {
-                // The stored file name has no extension. The return PDF ends in _b.pdf and the
-                // accrual slip in _t.pdf, the same suffixes the e-mail loop uses.
-                yazdirildi = Lib.PdfPrint.PrintPDF(dosyaAd + "_b.pdf");
+                // The stored file name has no extension. The return PDF ends in _B.pdf and the
+                // accrual slip in _T.pdf, as GibBot writes them and the e-mail loop reads them.
+                yazdirildi = Lib.PdfPrint.PrintPDF(dosyaAd + "_B.pdf");
             }
             else
             {
-                yazdirildi = Lib.PdfPrint.PrintPDF(dosyaAd + "_t.pdf");
+                yazdirildi = Lib.PdfPrint.PrintPDF(dosyaAd + "_T.pdf");
             }
 
             if(yazdirildi == false)
             {
                 string unvan = grdListe.GetValue(row, "Unvan");
-                string beyanTip = grdListe.GetValue(row, "beyanTipi");
+                string beyanTip = grdListe.GetValue(row, "Beyan Tipi");
                 WinUtil.DevamOnayi(beyanTipStr + "yazdırılamadı. Yazdırma işlemine devam edilsin mi? ( Satır No:" + (row+1) + beyanTip + " " + unvan + ")");
                 return false;
             }
@@ -316,7 +316,7 @@ namespace beyan.Forms
 
                 if (pause)
                 {
-                    if (!WinUtil.DevamOnayi("EPosta gönderme işlemini kesmek istediğinize emin misiniz?"))
+                    if (WinUtil.DevamOnayi("EPosta gönderme işlemini kesmek istediğinize emin misiniz?"))
                     {
                         break;
                     }
@@ -337,8 +337,8 @@ namespace beyan.Forms
                         continue;
                     }
 
-                    string beyanDosyaAd = sorgu.DosyaAd + "_b.pdf";
-                    string tahakkukDosyaAd = sorgu.DosyaAd + "_t.pdf";
+                    string beyanDosyaAd = sorgu.DosyaAd + "_B.pdf";
+                    string tahakkukDosyaAd = sorgu.DosyaAd + "_T.pdf";
 
                     // The return PDF is required for every selected row, even when only the
                     // accrual box is ticked. A missing slip only drops that attachment.
@@ -372,7 +372,7 @@ namespace beyan.Forms
                         mkl.ID = sorgu.MklId;
                     }
 
-                    if(mkl.Eposta ==  null)
+                    if(string.IsNullOrEmpty(mkl.Eposta))
                     {
                         errStr += "Satır " + (i + 1) + ". " + mkl.Unvan + " için Eposta adresi tanımlanmadığı için gönderim yapılamadı\r\n";
                         // Replaced with an empty object so the next row reloads, since its ID no
