@@ -17,7 +17,7 @@ namespace  Beyan.Lib
 
 		public static string VergiTCNoListe()
 		{
-			string sqlStr = "SELECT MKL_VD_NO & MKL_TC_KIMLIK_NO AS idsi, BEY_MUKELLEF.MKL_UNVAN as Ad\r\nFROM BEY_MUKELLEF\r\nORDER BY BEY_MUKELLEF.MKL_UNVAN;\r\n";
+			string sqlStr = "SELECT ISNULL(MKL_VD_NO,'') + ISNULL(MKL_TC_KIMLIK_NO,'') AS idsi, BEY_MUKELLEF.MKL_UNVAN as Ad\r\nFROM BEY_MUKELLEF\r\nORDER BY BEY_MUKELLEF.MKL_UNVAN;\r\n";
 			return sqlStr;
 		}
 
