@@ -10,16 +10,27 @@ namespace Beyan.Tests
     /// </summary>
     public static class TestUi
     {
-        public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK)
+        /// <remarks>Other modal windows (FrmHataMesaj) are closed with OK and give their title and
+        /// text box; tik, when given, runs on every tick.</remarks>
+        public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK, Action tik = null)
         {
             List<string> mesajlar = new List<string>();
             Timer t = new Timer();
             t.Interval = 50;
             t.Tick += delegate
             {
+                if (tik != null) tik();
                 foreach (Form f in new List<Form>(EnumerableForms()))
                 {
-                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    if (f.DialogResult != DialogResult.None) continue;
+                    if (f.GetType().Name != "MessageBoxForm")
+                    {
+                        if (!f.Modal) continue;
+                        Control[] kutu = f.Controls.Find("textBox1", true);
+                        mesajlar.Add(f.Text + ": " + (kutu.Length > 0 ? kutu[0].Text : ""));
+                        f.DialogResult = DialogResult.OK;
+                        continue;
+                    }
                     mesajlar.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     f.DialogResult = cevap;
                 }

@@ -236,7 +236,7 @@ namespace Winform.UserControls {
 				// grid selects row 9.
 				if (value > grdRowCnt - 1) rIndex = grdRowCnt - 1;
 				if (value < 0) rIndex = 0;
-				grid.Rows[rIndex].Selected = true;
+				satirSec(rIndex);
 				// In cell-select mode a row selection alone does not move the current cell, so the
 				// first visible column of the row is made current.
 				if (grid.SelectionMode != DataGridViewSelectionMode.FullRowSelect) {
@@ -249,6 +249,16 @@ namespace Winform.UserControls {
 				}
 				grid.FirstDisplayedScrollingRowIndex = rIndex;
 			}
+		}
+
+		// Selects row i alone: Mono's grid keeps earlier rows selected when a row is selected in
+		// code, even with MultiSelect off, so the old selection is dropped first, without RowChanged.
+		private void satirSec(int i) {
+			bool r = inRefresh;
+			inRefresh = true;
+			grid.ClearSelection();
+			inRefresh = r;
+			grid.Rows[i].Selected = true;
 		}
 
 		///grid datasource'unu null olarak atar, bu durumda datagridview boşalır
@@ -277,7 +287,7 @@ namespace Winform.UserControls {
 		public void setRow(int RowNo) {
 			if (RowCount - 1 < RowNo) return;
 			this.grid.FirstDisplayedScrollingRowIndex = RowNo;
-			this.grid.Rows[RowNo].Selected = true;
+			satirSec(RowNo);
 		}
 
 		///id';si verilen satırı bulur ve onu aktif satır yapar. Bulamaz ise false döner. Grid ilk kolonu ID olmalıdır

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using Beyan.Forms;
+using Framework.lib;
+using Framework.lib.secure;
+using Winform.UserControls;
+using Xunit;
+
+namespace Beyan.Tests
+{
+    /// <summary>
+    /// Drives a screen as a user does: its controls by name, ClsForm's toolbar buttons and its own
+    /// handlers, answering the messages they show (TestUi).
+    /// </summary>
+    internal static class Ekran
+    {
+        public static T Ac<T>(T frm) where T : Form
+        {
+            frm.Show();
+            return frm;
+        }
+
+        public static T Ctl<T>(Control f, string ad) where T : Control
+        {
+            return (T)f.Controls.Find(ad, true)[0];
+        }
+
+        /// <summary>Fills the named IUserControls: name, value, name, value...</summary>
+        public static void Doldur(Control f, params string[] ciftler)
+        {
+            for (int i = 0; i < ciftler.Length; i += 2)
+                ((IUserControl)f.Controls.Find(ciftler[i], true)[0]).ValueData = ciftler[i + 1];
+        }
+
+        public static string Deger(Control f, string ad)
+        {
+            return ((IUserControl)f.Controls.Find(ad, true)[0]).ValueData;
+        }
+
+        /// <summary>Clicks a ClsForm toolbar button (new, save, cancel, delete, refresh, btnFirst...).</summary>
+        public static List<string> Arac(Form f, string dugme, DialogResult cevap = DialogResult.Yes)
+        {
+            return TestUi.Mesajlar(delegate { Ctl<ToolStrip>(f, "toolStrip1").Items[dugme].PerformClick(); }, cevap);
+        }
+
+        /// <summary>Calls the form's handler, e.g. btnPrint_Click, answering its messages.</summary>
+        public static List<string> Tikla(Form f, string handler, DialogResult cevap = DialogResult.Yes, Action tik = null)
+        {
+            return TestUi.Mesajlar(delegate { TestUi.Cagir(f, handler, null, EventArgs.Empty); }, cevap, tik);
+        }
+
+        public static int Sayi(string sql)
+        {
+            return DBObject.DB.dataTable(sql).getInt(0, 0);
+        }
+
+        public static string Yazi(string sql)
+        {
+            return DBObject.DB.dataTable(sql).getStr(0, 0);
+        }
+    }
+
+    public class MasterDataTests
+    {
+        private static FrmUye uyeEkle(params string[] degisen)
+        {
+            FrmUye f = Ekran.Ac(new FrmUye());
+            Ekran.Arac(f, "new");
+            Ekran.Doldur(f, "txtUYE_AD", "Ali", "txtUYE_SOYAD", "Yılmaz", "txtUYE_EPOSTA", "ali@ornek.test",
+                "txtUYE_GSM", "5321112233", "txtUYE_ODA_SICIL_NO", "1234", "txtGIBUserName", "12345678");
+            Ekran.Doldur(f, degisen);
+            return f;
+        }
+
+        [Fact]
+        public void Uye_KaydetGuncelleGezinVazgecSil()
+        {
+            TestDb.YeniDB();
+            FrmUye f = uyeEkle();
+            Assert.Contains("Kayıt yapıldı.", Ekran.Arac(f, "save"));
+            int ali = Ekran.Ctl<ucTextBox>(f, "txtUYE_ID").ValueInt;
+            Ekran.Arac(f, "new");
+            Ekran.Doldur(f, "txtUYE_AD", "Ayşe", "txtUYE_SOYAD", "Kaya", "txtUYE_EPOSTA", "ayse@ornek.test",
+                "txtUYE_GSM", "5324445566", "txtUYE_ODA_SICIL_NO", "99", "txtGIBUserName", "87654321");
+            Ekran.Arac(f, "save");
+            Assert.Equal(3, Ekran.Sayi("SELECT COUNT(*) FROM BEY_UYE"));
+            Assert.Equal(3, Ekran.Ctl<ucGrid>(f, "ucGrid1").RowCount);
+
+            // update, read back through the grid's navigation buttons (the seed member is first)
+            Ekran.Doldur(f, "txtUYE_SOYAD", "Demir");
+            Ekran.Arac(f, "save");
+            Ekran.Arac(f, "btnFirst");
+            Assert.Equal("Örnek", Ekran.Deger(f, "txtUYE_AD"));
+            Ekran.Arac(f, "btnNext");
+            Assert.Equal("Ali", Ekran.Deger(f, "txtUYE_AD"));
+            Ekran.Arac(f, "btnLast");
+            Assert.Equal("Demir", Ekran.Deger(f, "txtUYE_SOYAD"));
+            Ekran.Arac(f, "btnPrevious");
+            Assert.Equal(ali, Ekran.Ctl<ucTextBox>(f, "txtUYE_ID").ValueInt);
+            Ekran.Arac(f, "btnLast");
+            Assert.Equal("Ayşe Demir", Ekran.Yazi("SELECT UYE_AD + ' ' + UYE_SOYAD FROM BEY_UYE WHERE UYE_SOYAD = 'Demir'"));
+
+            // Vazgeç after Yeni goes back to the record; Yeniden Oku drops an unsaved change
+            Ekran.Arac(f, "new");
+            Assert.Equal("", Ekran.Deger(f, "txtUYE_AD"));
+            Ekran.Arac(f, "cancel");
+            Assert.Equal("Ayşe", Ekran.Deger(f, "txtUYE_AD"));
+            Ekran.Doldur(f, "txtUYE_AD", "Değişti");
+            Ekran.Arac(f, "refresh");
+            Assert.Equal("Ayşe", Ekran.Deger(f, "txtUYE_AD"));
+
+            Assert.Contains("Kayıt silindi", Ekran.Arac(f, "delete"));
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM BEY_UYE WHERE UYE_AD = 'Ayşe'"));
+            Assert.Equal(2, Ekran.Ctl<ucGrid>(f, "ucGrid1").RowCount);
+            f.Close();
+        }
+
+        [Fact]
+        public void Uye_ZorunluAlanBosVeMukellefiOlanSilinmez()
+        {
+            TestDb.YeniDB();
+            FrmUye f = uyeEkle("txtUYE_AD", "");
+            List<string> m = Ekran.Arac(f, "save");
+            Assert.Contains(m, s => s.StartsWith("Kayıt Yapılamadı. : ") && s.Contains("Zorunlu alan"));
+            Assert.Equal(1, Ekran.Sayi("SELECT COUNT(*) FROM BEY_UYE"));
+
+            Ekran.Doldur(f, "txtUYE_AD", "Ali");
+            Ekran.Arac(f, "save");
+            int uye = Ekran.Ctl<ucTextBox>(f, "txtUYE_ID").ValueInt;
+            mukellefEkle(uye, "1111111111", "");
+            Assert.Contains("Bu meslek mensubu için tanımlı mükellef kayıtları mevcut olduğu için silinemez!", Ekran.Arac(f, "delete"));
+            Assert.Equal(2, Ekran.Sayi("SELECT COUNT(*) FROM BEY_UYE"));
+            f.Close();
+        }
+
+        // A taxpayer as FrmMukellef saves it, in the first city that has a tax office.
+        internal static int mukellefEkle(int uye, string vkn, string eposta)
+        {
+            Beyan.Lib.Mukellef m = new Beyan.Lib.Mukellef();
+            m.UyeId = uye;
+            m.Unvan = "Mükellef " + vkn;
+            m.VdNo = vkn;
+            m.Eposta = eposta;
+            m.IlKod = Ekran.Yazi("SELECT VD_IL_KOD FROM BEY_VD");
+            m.VdKod = Ekran.Yazi("SELECT VD_KOD FROM BEY_VD");
+            Assert.True(m.Save() >= 0, m.HataMesaji);
+            return m.ID;
+        }
+    }
+}
