@@ -134,6 +134,120 @@ namespace Beyan.Tests
             f.Close();
         }
 
+        [Fact]
+        public void Mukellef_IlListeleriKaydetSozlesmeSil()
+        {
+            TestDb.YeniDB();
+            FrmMukellef f = Ekran.Ac(new FrmMukellef());
+            Ekran.Arac(f, "new");
+            // the city brings its own districts and tax offices (and a blank row)
+            string il = Ekran.Yazi("SELECT VD_IL_KOD FROM BEY_VD");
+            Ekran.Doldur(f, "cboMKL_IL_KOD", il);
+            Assert.Equal(Ekran.Sayi("SELECT COUNT(*) FROM GEN_ILCE WHERE ILCE_IL_KOD = '" + il + "'") + 1,
+                Ekran.Ctl<ucComboBox>(f, "cboMKL_ILCE_KOD").ItemCount);
+            Assert.Equal(Ekran.Sayi("SELECT COUNT(*) FROM BEY_VD WHERE VD_IL_KOD = '" + il + "'") + 1,
+                Ekran.Ctl<ucComboBox>(f, "cboMKL_VD_KOD").ItemCount);
+            string ilce = Ekran.Yazi("SELECT ILCE_KOD FROM GEN_ILCE WHERE ILCE_IL_KOD = '" + il + "'");
+            string vd = Ekran.Yazi("SELECT VD_KOD FROM BEY_VD WHERE VD_IL_KOD = '" + il + "'");
+            Ekran.Doldur(f, "cboMKL_UYE_ID", "1", "txtMKL_UNVAN", "Deneme Ltd", "cboMKL_ILCE_KOD", ilce,
+                "cboMKL_VD_KOD", vd, "txtMKL_EPOSTA", "muhasebe@deneme.test");
+
+            // neither tax number nor TC number: refused, nothing saved
+            Assert.Contains("Vergi No ya da T.C. Kimlik alanlarından biri dolu olmalıdır.", Ekran.Arac(f, "save"));
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM BEY_MUKELLEF"));
+            Ekran.Doldur(f, "txtMKL_VD_NO", "1234567890");
+            Assert.Contains("Kayıt yapıldı.", Ekran.Arac(f, "save"));
+            Ekran.Doldur(f, "txtMKL_UNVAN", "Deneme A.Ş.");
+            Ekran.Arac(f, "save");
+            f.Close();
+
+            // read back in a new screen, district and tax office included
+            f = Ekran.Ac(new FrmMukellef());
+            Ekran.Arac(f, "btnFirst");
+            Assert.Equal("Deneme A.Ş.", Ekran.Deger(f, "txtMKL_UNVAN"));
+            Assert.Equal(il, Ekran.Deger(f, "cboMKL_IL_KOD"));
+            Assert.Equal(ilce, Ekran.Deger(f, "cboMKL_ILCE_KOD"));
+            Assert.Equal(vd, Ekran.Deger(f, "cboMKL_VD_KOD"));
+
+            // Sözleşmeler opens the taxpayer's contracts; a start date is required
+            Ekran.Tikla(f, "btnSozlesme_Click");
+            FrmSozlesme s = (FrmSozlesme)Application.OpenForms["FrmSozlesme"];
+            Ekran.Arac(s, "new");
+            Ekran.Doldur(s, "txtSOZ_NO", "S-1");
+            List<string> m = Ekran.Arac(s, "save");
+            Assert.Contains(m, x => x.Contains("Zorunlu alan") || x == "Başlangıç boş bırakılamaz!");
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM BEY_SOZLESME"));
+            Ekran.Ctl<ucMasked>(s, "txtSOZ_BASLANGIC").ValueDateTime = new DateTime(2024, 1, 15);
+            Assert.Contains("Kayıt yapıldı.", Ekran.Arac(s, "save"));
+            Ekran.Doldur(s, "txtSOZ_NO", "S-2");
+            Ekran.Arac(s, "save");
+            Assert.Equal("S-2", Ekran.Yazi("SELECT SOZ_NO FROM BEY_SOZLESME WHERE SOZ_MKL_ID = " + Ekran.Deger(f, "txtMKL_ID")));
+            Assert.Equal(new DateTime(2024, 1, 15), DBObject.DB.dataTable("SELECT SOZ_BASLANGIC FROM BEY_SOZLESME").getDate(0, "SOZ_BASLANGIC"));
+
+            // a taxpayer with a contract is kept; without it, it goes
+            Assert.Contains("Bu mükellefe ait tanımlı sözleşme kayıtları mevcut olduğu için silinemez!", Ekran.Arac(f, "delete"));
+            Assert.Contains("Kayıt silindi", Ekran.Arac(s, "delete"));
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM BEY_SOZLESME"));
+            s.Close();
+            Assert.Contains("Kayıt silindi", Ekran.Arac(f, "delete"));
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM BEY_MUKELLEF"));
+            f.Close();
+        }
+
+        [Fact]
+        public void EPostaParams_SifreSifreliSaklanir()
+        {
+            TestDb.YeniDB();
+            beyan.Forms.FrmEPostaParams f = Ekran.Ac(new beyan.Forms.FrmEPostaParams());
+            Ekran.Arac(f, "new");
+            Ekran.Doldur(f, "txtEMAIL_PARAM_AD", "Büro", "txtEMAIL_PARAM_SMTP_SERVER", "posta.ornek.test",
+                "txtEMAIL_PARAM_PORT", "587", "txtEMAIL_PARAM_USER_NAME", "buro");
+            Assert.Contains(Ekran.Arac(f, "save"), x => x.Contains("Zorunlu alan"));
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM GEN_EPOSTA_PARAMS"));
+
+            Ekran.Doldur(f, "txtEMAIL_PARAM_PASSWORD", "gizli123");
+            Ekran.Arac(f, "save");
+            string sakli = Ekran.Yazi("SELECT EMAIL_PARAM_PASSWORD FROM GEN_EPOSTA_PARAMS");
+            Assert.NotEqual("gizli123", sakli);
+            Assert.Equal("gizli123", Passwrd.SifreCoz(sakli));
+            Ekran.Doldur(f, "txtEMAIL_PARAM_PORT", "25", "txtEMAIL_PARAM_PASSWORD", "");
+            Ekran.Arac(f, "refresh");
+            Assert.Equal("gizli123", Ekran.Deger(f, "txtEMAIL_PARAM_PASSWORD"));
+            Assert.Equal("587", Ekran.Deger(f, "txtEMAIL_PARAM_PORT"));
+            Ekran.Doldur(f, "txtEMAIL_PARAM_PORT", "25");
+            Ekran.Arac(f, "save");
+            Assert.Equal("25", Ekran.Yazi("SELECT EMAIL_PARAM_PORT FROM GEN_EPOSTA_PARAMS"));
+
+            Assert.Contains("Kayıt silindi", Ekran.Arac(f, "delete"));
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM GEN_EPOSTA_PARAMS"));
+            f.Close();
+        }
+
+        [Fact]
+        public void Users_IkinciKullaniciSonAktifSilinmez()
+        {
+            TestDb.YeniDB();
+            Sys.Forms.FrmUsers f = Ekran.Ac(new Sys.Forms.FrmUsers());
+            Ekran.Arac(f, "new");
+            Ekran.Doldur(f, "txtUSER_PASSWORD", "s1", "chkUSER_AKTIF", "1");
+            Assert.Contains(Ekran.Arac(f, "save"), x => x.Contains("Zorunlu alan"));
+            Ekran.Doldur(f, "txtUSER_LOGIN_NAME", "ayse");
+            Ekran.Arac(f, "save");
+            string sakli = Ekran.Yazi("SELECT USER_PASSWORD FROM SYS_USERS WHERE USER_LOGIN_NAME = 'ayse'");
+            Assert.Equal("s1", Passwrd.SifreCoz(sakli));
+            Assert.NotEqual("s1", sakli);
+            Ekran.Doldur(f, "txtUSER_PASSWORD", "s2");
+            Ekran.Arac(f, "save");
+            Ekran.Arac(f, "btnFirst");
+            Ekran.Arac(f, "btnLast");
+            Assert.Equal("s2", Ekran.Deger(f, "txtUSER_PASSWORD"));
+
+            Assert.Contains("Kayıt silindi", Ekran.Arac(f, "delete"));
+            Assert.Contains("En az bir aktif kullanıcı olmalıdır. Son kaydı silemezsiniz!", Ekran.Arac(f, "delete"));
+            Assert.Equal(1, Ekran.Sayi("SELECT COUNT(*) FROM SYS_USERS"));
+            f.Close();
+        }
+
         // A taxpayer as FrmMukellef saves it, in the first city that has a tax office.
         internal static int mukellefEkle(int uye, string vkn, string eposta)
         {

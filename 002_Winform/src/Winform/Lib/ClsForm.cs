@@ -22,7 +22,8 @@ namespace Winform.lib
         {
             get
             {
-                navGridsql = navGridsql.Replace("\r\n", " ");
+                // Line breaks of verbatim SQL (LF-only in this checkout) become spaces too.
+                navGridsql = navGridsql.Replace("\r\n", " ").Replace("\n", " ");
 
                 return navGridsql;
             }

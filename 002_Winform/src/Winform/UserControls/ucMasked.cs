@@ -342,11 +342,12 @@ namespace Winform.UserControls
         {
             get
             {
-                // Copies mask then text into the scratch box and drops its mask, which leaves only
-                // the typed characters, e.g. "25/12/2023" gives "25122023".
+                // Copies mask then text into the scratch box and reads it without prompts and
+                // literals, which leaves only the typed characters, e.g. "25/12/2023" gives
+                // "25122023" (dropping the mask keeps them under Mono).
                 maskText.Mask = this.maskedTextBox1.Mask;
                 maskText.Text = this.maskedTextBox1.Text;
-                maskText.Mask = "";
+                maskText.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
                 return maskText.Text;
             }
             set
