@@ -1,0 +1,208 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Beyan.Lib;
+using beyan.Forms;
+using Framework.lib;
+using Gen.Lib;
+using Winform.UserControls;
+using Xunit;
+
+namespace Beyan.Tests
+{
+    public class SorguListeTests
+    {
+        /// <summary>A small SMTP receiver on loopback: keeps each mail's text and the AUTH PLAIN login.</summary>
+        private sealed class SmtpAlici : IDisposable
+        {
+            private readonly TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
+            public readonly List<string> Postalar = new List<string>();
+            public string Giris = "";
+            public int Port;
+
+            public SmtpAlici()
+            {
+                dinleyici.Start();
+                Port = ((IPEndPoint)dinleyici.LocalEndpoint).Port;
+                Thread t = new Thread(delegate()
+                {
+                    try { while (true) using (TcpClient c = dinleyici.AcceptTcpClient()) oturum(c.GetStream()); }
+                    catch (SocketException) { }
+                    catch (ObjectDisposedException) { }
+                });
+                t.IsBackground = true;
+                t.Start();
+            }
+
+            private void oturum(NetworkStream s)
+            {
+                StreamReader r = new StreamReader(s, Encoding.ASCII);
+                StreamWriter w = new StreamWriter(s, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
+                w.WriteLine("220 test");
+                string satir;
+                while ((satir = r.ReadLine()) != null)
+                {
+                    string k = satir.ToUpperInvariant();
+                    if (k.StartsWith("EHLO")) { w.WriteLine("250-test"); w.WriteLine("250 AUTH PLAIN"); }
+                    else if (k.StartsWith("AUTH PLAIN ")) { Giris = Encoding.UTF8.GetString(Convert.FromBase64String(satir.Substring(11))); w.WriteLine("235 ok"); }
+                    else if (k == "DATA")
+                    {
+                        w.WriteLine("354 devam");
+                        StringBuilder sb = new StringBuilder();
+                        while ((satir = r.ReadLine()) != null && satir != ".") sb.AppendLine(satir);
+                        lock (Postalar) Postalar.Add(sb.ToString());
+                        w.WriteLine("250 ok");
+                    }
+                    else if (k == "QUIT") { w.WriteLine("221 bye"); return; }
+                    else w.WriteLine("250 ok");
+                }
+            }
+
+            public void Dispose()
+            {
+                dinleyici.Stop();
+            }
+        }
+
+        private static string pdfKlasor;
+
+        // A saved return as FrmSorgu.SaveSorgu writes it after GibBot fetched its PDFs (chosen
+        // month 6/2024, period 05/2024), with those PDFs on disk.
+        private static int sorguKaydet(string unvan, string vkn, string tip, string beyanId, bool tahakkuk)
+        {
+            Sorgu s = new Sorgu();
+            s.UyeId = 1;
+            s.MklId = Mukellef.GetMukellefID(DBObject.DB, vkn);
+            s.DonemAy = 5;
+            s.DonemYil = 2024;
+            s.DonemAyBitis = 5;
+            s.DonemYilBitis = 2024;
+            s.VkKod = tip;
+            s.Donem = "05/2024-05/2024";
+            s.VD = "KADIKÖY";
+            s.Vno = vkn;
+            s.Unvan = unvan;
+            s.BeyanId = beyanId;
+            s.TahakkukId = tahakkuk ? beyanId + "T" : "";
+            s.BeyanDurum = "Onaylandı";
+            s.DosyaAd = GibBot.getFileName(unvan, tip, vkn, beyanId, "2024", "6");
+            Assert.True(s.Save() >= 0, s.HataMesaji);
+            File.WriteAllText(s.DosyaAd + "_B.pdf", "%PDF-1.4 beyan " + beyanId);
+            if (tahakkuk) File.WriteAllText(s.DosyaAd + "_T.pdf", "%PDF-1.4 tahakkuk " + beyanId);
+            return s.ID;
+        }
+
+        // The seed member with an e-mail account on the receiver; two taxpayers, the second
+        // without an address; three saved returns. Opens the list for 6/2024.
+        private static FrmSorguListe kur(int smtpPort, out int[] sorgu)
+        {
+            TestDb.YeniDB();
+            pdfKlasor = Path.Combine(TestDb.Klasor, "pdf" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            Directory.CreateDirectory(pdfKlasor);
+            AppSettings.SaveConfigValue("pdfpath", pdfKlasor, "");
+
+            EPostaParams ep = new EPostaParams();
+            ep.Ad = "Büro";
+            ep.Tip = GON_GONDERITIPI.EPOSTA;
+            ep.SmtpServer = "127.0.0.1";
+            ep.Port = smtpPort.ToString();
+            ep.UserName = "buro";
+            ep.SetPass("gizli123");
+            Assert.True(ep.Save() >= 0, ep.HataMesaji);
+            Uye uye = new Uye();
+            uye.ID = 1;
+            uye.EmailParamId = ep.ID;
+            Assert.True(uye.Save() >= 0, uye.HataMesaji);
+            MasterDataTests.mukellefEkle(1, "1234567890", "muhasebe@deneme.test");
+            MasterDataTests.mukellefEkle(1, "9876543210", "");
+
+            sorgu = new[]
+            {
+                sorguKaydet("Deneme Ltd", "1234567890", "KDV1", "B1", true),
+                sorguKaydet("Deneme Ltd", "1234567890", "MUH1", "B2", false),
+                sorguKaydet("Adressiz AŞ", "9876543210", "KDV1", "B3", true),
+            };
+            FrmSorguListe f = Ekran.Ac(new FrmSorguListe());
+            Ekran.Doldur(f, "cboBasAy", "6", "cboBasYil", "2024");
+            Ekran.Tikla(f, "btnListele_Click");
+            return f;
+        }
+
+        private static ucGrid liste(Form f)
+        {
+            return Ekran.Ctl<ucGrid>(f, "grdListe");
+        }
+
+        private static void isaretle(Form f, int sorguId, bool beyan, bool tahakkuk)
+        {
+            ucGrid g = liste(f);
+            for (int i = 0; i < g.RowCount; i++)
+            {
+                if (g.GetValueInt(i, "SORGU_ID") != sorguId) continue;
+                g.grid.Rows[i].Cells["secbeyan"].Value = beyan;
+                g.grid.Rows[i].Cells["sectah"].Value = tahakkuk;
+            }
+        }
+
+        private static int bayrak(string alan, int sorguId)
+        {
+            return Ekran.Sayi("SELECT COUNT(*) FROM BEY_SORGU WHERE " + alan + " = 1 AND SORGU_ID = " + sorguId);
+        }
+
+        [Fact]
+        public void Listele_UyeMukellefDonemTipVeSecimler()
+        {
+            int[] sorgu;
+            FrmSorguListe f = kur(25, out sorgu);
+            // the only member is picked at load
+            Assert.Equal("1", Ekran.Deger(f, "cboUye"));
+            Assert.Equal(3, liste(f).RowCount);
+            Assert.Equal("KDV1", liste(f).GetValue(0, "Beyan Tipi"));
+
+            Ekran.Doldur(f, "cboMukellef", "1234567890");
+            Ekran.Tikla(f, "btnListele_Click");
+            Assert.Equal(2, liste(f).RowCount);
+            Ekran.Doldur(f, "cboBeyanTip", "MUH1");
+            Ekran.Tikla(f, "btnListele_Click");
+            Assert.Equal(1, liste(f).RowCount);
+            Ekran.Doldur(f, "cboMukellef", "", "cboBeyanTip", "", "cboBasAy", "7");
+            Ekran.Tikla(f, "btnListele_Click");
+            Assert.Equal(0, liste(f).RowCount);
+
+            // another member's return shows only when no member is chosen
+            Uye ikinci = new Uye();
+            ikinci.Ad = "Ayşe";
+            ikinci.Soyad = "Kaya";
+            ikinci.Eposta = "ayse@ornek.test";
+            ikinci.Gsm = "5324445566";
+            ikinci.OdalarId = Ekran.Yazi("SELECT ODA_KOD FROM GEN_ODALAR");
+            Assert.True(ikinci.Save() >= 0, ikinci.HataMesaji);
+            DBObject.DB.Execute("UPDATE BEY_SORGU SET SORGU_UYE_ID = " + ikinci.ID + ", SORGU_PRINT_BEYAN = 1 WHERE SORGU_ID = " + sorgu[2]);
+            Ekran.Doldur(f, "cboBasAy", "6");
+            Ekran.Tikla(f, "btnListele_Click");
+            Assert.Equal(2, liste(f).RowCount);
+            Ekran.Doldur(f, "cboUye", "");
+            Ekran.Tikla(f, "btnListele_Click");
+            Assert.Equal(3, liste(f).RowCount);
+
+            Ekran.Tikla(f, "btnHepsiniSec_Click");
+            for (int i = 0; i < 3; i++) Assert.True(liste(f).GetValueBool(i, "secbeyan") && liste(f).GetValueBool(i, "sectah"));
+            Ekran.Tikla(f, "btnHepsiniBirak_Click");
+            Ekran.Tikla(f, "btnYazilmamisBeyanSec_Click");
+            Ekran.Tikla(f, "btnYazilmamisTahSec_Click");
+            for (int i = 0; i < 3; i++)
+            {
+                bool yazildi = liste(f).GetValueInt(i, "SORGU_ID") == sorgu[2];
+                Assert.Equal(!yazildi, liste(f).GetValueBool(i, "secbeyan"));
+                Assert.True(liste(f).GetValueBool(i, "sectah"));
+            }
+            f.Close();
+        }
+    }
+}
