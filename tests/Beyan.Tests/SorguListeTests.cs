@@ -155,6 +155,30 @@ namespace Beyan.Tests
             return Ekran.Sayi("SELECT COUNT(*) FROM BEY_SORGU WHERE " + alan + " = 1 AND SORGU_ID = " + sorguId);
         }
 
+        // Adobe Reader where PdfPrint looks for it, %ProgramFiles(x86)%\Adobe\Reader 9.0\Reader, as
+        // the stand-in stubs/tools/AcroRd32.exe; returns its spool folder.
+        private static string yaziciKur()
+        {
+            string pf = Path.Combine(TestDb.Klasor, "ProgramFiles");
+            string reader = Path.Combine(pf, "Adobe", "Reader 9.0", "Reader");
+            Directory.CreateDirectory(reader);
+            if (!File.Exists(Path.Combine(reader, "AcroRd32.exe")))
+                Process.Start("ln", "-s \"" + Path.Combine(TestDb.RepoKoku, "stubs/tools/AcroRd32.exe") + "\" \"" + reader + "/AcroRd32.exe\"").WaitForExit();
+            Environment.SetEnvironmentVariable("ProgramFiles(x86)", pf);
+            string spool = Path.Combine(TestDb.Klasor, "spool" + Guid.NewGuid().ToString("N").Substring(0, 6));
+            Environment.SetEnvironmentVariable("ACRORD_SPOOL", spool);
+            return spool;
+        }
+
+        private static string[] yazilanlar(string spool)
+        {
+            if (!Directory.Exists(spool)) return new string[0];
+            string[] d = Directory.GetFiles(spool, "*.pdf");
+            for (int i = 0; i < d.Length; i++) d[i] = Path.GetFileName(d[i]);
+            Array.Sort(d);
+            return d;
+        }
+
         [Fact]
         public void Listele_UyeMukellefDonemTipVeSecimler()
         {
@@ -202,6 +226,90 @@ namespace Beyan.Tests
                 Assert.Equal(!yazildi, liste(f).GetValueBool(i, "secbeyan"));
                 Assert.True(liste(f).GetValueBool(i, "sectah"));
             }
+            f.Close();
+        }
+
+        [Fact]
+        public void Yazdir_BeyanVeTahakkukYaziciyaGiderSatirlarIsaretlenir()
+        {
+            int[] sorgu;
+            FrmSorguListe f = kur(25, out sorgu);
+            string spool = yaziciKur();
+            isaretle(f, sorgu[0], true, false);
+            isaretle(f, sorgu[2], false, true);
+            List<string> m = Ekran.Tikla(f, "btnPrint_Click");
+            Assert.Contains("1 adet Beyan 1 adet Tahakkuk yazıcıya gönderildi", m);
+            Assert.Equal(new[] { "202406_Adressiz AŞ_9876543210_KDV1_B3_T.pdf", "202406_Deneme Ltd_1234567890_KDV1_B1_B.pdf" }, yazilanlar(spool));
+            Assert.Equal(1, bayrak("SORGU_PRINT_BEYAN", sorgu[0]));
+            Assert.Equal(1, bayrak("SORGU_PRINT_TAH", sorgu[2]));
+            Assert.Equal(0, bayrak("SORGU_PRINT_TAH", sorgu[0]) + bayrak("SORGU_PRINT_BEYAN", sorgu[2]));
+            Assert.True(liste(f).GetValueBool(0, "Beyan Yazdırıldı"));
+            f.Close();
+        }
+
+        [Fact]
+        public void YazdirmayiDurdur_SonrakiSatirdaKeser()
+        {
+            int[] sorgu;
+            FrmSorguListe f = kur(25, out sorgu);
+            string spool = yaziciKur();
+            isaretle(f, sorgu[0], true, false);
+            isaretle(f, sorgu[1], true, false);
+            // Yazdırmayı Durdur is pressed while the first return prints
+            bool basildi = false;
+            List<string> m = Ekran.Tikla(f, "btnPrint_Click", DialogResult.Yes, delegate
+            {
+                if (basildi || yazilanlar(spool).Length == 0) return;
+                basildi = true;
+                TestUi.Cagir(f, "btnPause_Click", null, EventArgs.Empty);
+            });
+            Assert.Contains("Yazdırma işlemini kesmek istediğinize emin misiniz?", m);
+            Assert.Contains("1 adet Beyan 0 adet Tahakkuk yazıcıya gönderildi", m);
+            Assert.Single(yazilanlar(spool));
+            Assert.Equal(0, bayrak("SORGU_PRINT_BEYAN", sorgu[1]));
+            f.Close();
+        }
+
+        [Fact]
+        public void EPosta_EkleriyleGiderAdressizMukellefBildirilir()
+        {
+            using (SmtpAlici alici = new SmtpAlici())
+            {
+                int[] sorgu;
+                FrmSorguListe f = kur(alici.Port, out sorgu);
+                isaretle(f, sorgu[0], true, true);
+                isaretle(f, sorgu[2], true, false);
+                List<string> m = Ekran.Tikla(f, "btnEPosta_Click");
+                Assert.Single(alici.Postalar);
+                string posta = alici.Postalar[0];
+                Assert.Contains("muhasebe@deneme.test", posta);
+                Assert.Contains("B1_B.pdf", posta);
+                Assert.Contains("B1_T.pdf", posta);
+                // the account's password, decrypted
+                Assert.Equal("\0buro\0gizli123", alici.Giris);
+                Assert.Equal(1, bayrak("SORGU_EPOSTA_BEYAN", sorgu[0]));
+                Assert.Equal(1, bayrak("SORGU_EPOSTA_TAH", sorgu[0]));
+                Assert.Equal(0, bayrak("SORGU_EPOSTA_BEYAN", sorgu[2]));
+                Assert.Contains(m, x => x.StartsWith("E-posta Gönderimi: ")
+                    && x.Contains("Mükellef 9876543210 için Eposta adresi tanımlanmadığı için gönderim yapılamadı"));
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void SecilenleriSil_BeyanKutusuIsaretliSatirlarSilinir()
+        {
+            int[] sorgu;
+            FrmSorguListe f = kur(25, out sorgu);
+            Assert.Contains("Hiç seçili satır yok!", Ekran.Tikla(f, "btnSil_Click"));
+            isaretle(f, sorgu[1], true, false);
+            isaretle(f, sorgu[2], false, true);
+            List<string> m = Ekran.Tikla(f, "btnSil_Click");
+            Assert.Contains("1 adet satır silinecek!", m);
+            Assert.Contains("Sorgu kayıtları silindi. ", m);
+            Assert.Equal(0, Ekran.Sayi("SELECT COUNT(*) FROM BEY_SORGU WHERE SORGU_ID = " + sorgu[1]));
+            Assert.Equal(2, Ekran.Sayi("SELECT COUNT(*) FROM BEY_SORGU"));
+            Assert.Equal(2, liste(f).RowCount);
             f.Close();
         }
     }
