@@ -15,10 +15,20 @@ namespace Beyan.Tests
     /// </summary>
     internal static class Ekran
     {
-        public static T Ac<T>(T frm) where T : Form
+        private static beyan.MainForm ana;
+
+        /// <summary>Opens a screen from the main window's menu (as its MDI child).</summary>
+        public static T Ac<T>(string menu) where T : Form
         {
-            frm.Show();
-            return frm;
+            if (ana == null || ana.IsDisposed)
+            {
+                ana = new beyan.MainForm();
+                ana.Show();
+            }
+            foreach (ToolStripMenuItem ust in ana.MainMenuStrip.Items)
+                foreach (ToolStripItem alt in ust.DropDownItems)
+                    if (alt.Text == menu) alt.PerformClick();
+            return (T)ana.ActiveMdiChild;
         }
 
         public static T Ctl<T>(Control f, string ad) where T : Control
@@ -65,7 +75,7 @@ namespace Beyan.Tests
     {
         private static FrmUye uyeEkle(params string[] degisen)
         {
-            FrmUye f = Ekran.Ac(new FrmUye());
+            FrmUye f = Ekran.Ac<FrmUye>("Meslek Mensupları");
             Ekran.Arac(f, "new");
             Ekran.Doldur(f, "txtUYE_AD", "Ali", "txtUYE_SOYAD", "Yılmaz", "txtUYE_EPOSTA", "ali@ornek.test",
                 "txtUYE_GSM", "5321112233", "txtUYE_ODA_SICIL_NO", "1234", "txtGIBUserName", "12345678");
@@ -138,7 +148,7 @@ namespace Beyan.Tests
         public void Mukellef_IlListeleriKaydetSozlesmeSil()
         {
             TestDb.YeniDB();
-            FrmMukellef f = Ekran.Ac(new FrmMukellef());
+            FrmMukellef f = Ekran.Ac<FrmMukellef>("Mükellefler");
             Ekran.Arac(f, "new");
             // the city brings its own districts and tax offices (and a blank row)
             string il = Ekran.Yazi("SELECT VD_IL_KOD FROM BEY_VD");
@@ -162,7 +172,7 @@ namespace Beyan.Tests
             f.Close();
 
             // read back in a new screen, district and tax office included
-            f = Ekran.Ac(new FrmMukellef());
+            f = Ekran.Ac<FrmMukellef>("Mükellefler");
             Ekran.Arac(f, "btnFirst");
             Assert.Equal("Deneme A.Ş.", Ekran.Deger(f, "txtMKL_UNVAN"));
             Assert.Equal(il, Ekran.Deger(f, "cboMKL_IL_KOD"));
@@ -171,7 +181,7 @@ namespace Beyan.Tests
 
             // Sözleşmeler opens the taxpayer's contracts; a start date is required
             Ekran.Tikla(f, "btnSozlesme_Click");
-            FrmSozlesme s = (FrmSozlesme)Application.OpenForms["FrmSozlesme"];
+            FrmSozlesme s = (FrmSozlesme)f.MdiParent.ActiveMdiChild;
             Ekran.Arac(s, "new");
             Ekran.Doldur(s, "txtSOZ_NO", "S-1");
             List<string> m = Ekran.Arac(s, "save");
@@ -198,7 +208,7 @@ namespace Beyan.Tests
         public void EPostaParams_SifreSifreliSaklanir()
         {
             TestDb.YeniDB();
-            beyan.Forms.FrmEPostaParams f = Ekran.Ac(new beyan.Forms.FrmEPostaParams());
+            beyan.Forms.FrmEPostaParams f = Ekran.Ac<beyan.Forms.FrmEPostaParams>("E-Posta Hesapları");
             Ekran.Arac(f, "new");
             Ekran.Doldur(f, "txtEMAIL_PARAM_AD", "Büro", "txtEMAIL_PARAM_SMTP_SERVER", "posta.ornek.test",
                 "txtEMAIL_PARAM_PORT", "587", "txtEMAIL_PARAM_USER_NAME", "buro");
@@ -227,7 +237,7 @@ namespace Beyan.Tests
         public void Users_IkinciKullaniciSonAktifSilinmez()
         {
             TestDb.YeniDB();
-            Sys.Forms.FrmUsers f = Ekran.Ac(new Sys.Forms.FrmUsers());
+            Sys.Forms.FrmUsers f = Ekran.Ac<Sys.Forms.FrmUsers>("Program Kullanıcıları");
             Ekran.Arac(f, "new");
             Ekran.Doldur(f, "txtUSER_PASSWORD", "s1", "chkUSER_AKTIF", "1");
             Assert.Contains(Ekran.Arac(f, "save"), x => x.Contains("Zorunlu alan"));

@@ -128,7 +128,7 @@ namespace Beyan.Tests
                 sorguKaydet("Deneme Ltd", "1234567890", "MUH1", "B2", false),
                 sorguKaydet("Adressiz AŞ", "9876543210", "KDV1", "B3", true),
             };
-            FrmSorguListe f = Ekran.Ac(new FrmSorguListe());
+            FrmSorguListe f = Ekran.Ac<FrmSorguListe>("Kayıtlı Beyannameler");
             Ekran.Doldur(f, "cboBasAy", "6", "cboBasYil", "2024");
             Ekran.Tikla(f, "btnListele_Click");
             return f;
