@@ -14,6 +14,7 @@ namespace Beyan.Tests
         /// text box; tik, when given, runs on every tick.</remarks>
         public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK, Action tik = null)
         {
+            Pencere.Durdur();
             List<string> mesajlar = new List<string>();
             Timer t = new Timer();
             t.Interval = 50;
