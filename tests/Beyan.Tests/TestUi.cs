@@ -10,12 +10,13 @@ namespace Beyan.Tests
     /// </summary>
     public static class TestUi
     {
-        /// <remarks>Other modal windows (FrmHataMesaj) are closed with OK and give their title and
-        /// text box; tik, when given, runs on every tick.</remarks>
+        /// <remarks>Other modal windows that the action opens (FrmHataMesaj) are closed with OK and
+        /// give their title and text box; tik, when given, runs on every tick.</remarks>
         public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK, Action tik = null)
         {
             Pencere.Durdur();
             List<string> mesajlar = new List<string>();
+            List<Form> acikti = new List<Form>(EnumerableForms());
             Timer t = new Timer();
             t.Interval = 50;
             t.Tick += delegate
@@ -26,7 +27,7 @@ namespace Beyan.Tests
                     if (f.DialogResult != DialogResult.None) continue;
                     if (f.GetType().Name != "MessageBoxForm")
                     {
-                        if (!f.Modal) continue;
+                        if (!f.Modal || acikti.Contains(f)) continue;
                         Control[] kutu = f.Controls.Find("textBox1", true);
                         mesajlar.Add(f.Text + ": " + (kutu.Length > 0 ? kutu[0].Text : ""));
                         f.DialogResult = DialogResult.OK;
