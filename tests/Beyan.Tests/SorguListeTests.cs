@@ -70,8 +70,6 @@ namespace Beyan.Tests
             }
         }
 
-        private static string pdfKlasor;
-
         // A saved return as FrmSorgu.SaveSorgu writes it after GibBot fetched its PDFs (chosen
         // month 6/2024, period 05/2024), with those PDFs on disk.
         private static int sorguKaydet(string unvan, string vkn, string tip, string beyanId, bool tahakkuk)
@@ -103,9 +101,8 @@ namespace Beyan.Tests
         private static FrmSorguListe kur(int smtpPort, out int[] sorgu)
         {
             TestDb.YeniDB();
-            pdfKlasor = Path.Combine(TestDb.Klasor, "pdf" + Guid.NewGuid().ToString("N").Substring(0, 6));
-            Directory.CreateDirectory(pdfKlasor);
-            AppSettings.SaveConfigValue("pdfpath", pdfKlasor, "");
+            // the PDF folder of the tests' config file
+            Directory.CreateDirectory(AppSettings.getConfigValue("pdfpath", ""));
 
             EPostaParams ep = new EPostaParams();
             ep.Ad = "Büro";
