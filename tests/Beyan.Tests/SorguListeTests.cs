@@ -276,7 +276,14 @@ namespace Beyan.Tests
                 FrmSorguListe f = kur(alici.Port, out sorgu);
                 isaretle(f, sorgu[0], true, true);
                 isaretle(f, sorgu[2], true, false);
-                List<string> m = Ekran.Tikla(f, "btnEPosta_Click");
+                string hatalar = null;
+                List<string> m = Ekran.Tikla(f, "btnEPosta_Click", DialogResult.Yes, delegate
+                {
+                    Form h = Application.OpenForms["FrmHataMesaj"];
+                    if (h == null || !h.Visible || hatalar != null) return;
+                    hatalar = h.Text + ": " + Ekran.Ctl<TextBox>(h, "textBox1").Text;
+                    h.Close();
+                });
                 Assert.Single(alici.Postalar);
                 string posta = alici.Postalar[0];
                 Assert.Contains("muhasebe@deneme.test", posta);
@@ -287,8 +294,8 @@ namespace Beyan.Tests
                 Assert.Equal(1, bayrak("SORGU_EPOSTA_BEYAN", sorgu[0]));
                 Assert.Equal(1, bayrak("SORGU_EPOSTA_TAH", sorgu[0]));
                 Assert.Equal(0, bayrak("SORGU_EPOSTA_BEYAN", sorgu[2]));
-                Assert.Contains(m, x => x.StartsWith("E-posta Gönderimi: ")
-                    && x.Contains("Mükellef 9876543210 için Eposta adresi tanımlanmadığı için gönderim yapılamadı"));
+                Assert.StartsWith("E-posta Gönderimi: ", hatalar);
+                Assert.Contains("Mükellef 9876543210 için Eposta adresi tanımlanmadığı için gönderim yapılamadı", hatalar);
                 f.Close();
             }
         }

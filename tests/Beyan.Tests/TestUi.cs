@@ -10,13 +10,11 @@ namespace Beyan.Tests
     /// </summary>
     public static class TestUi
     {
-        /// <remarks>Other modal windows that the action opens (FrmHataMesaj) are closed with OK and
-        /// give their title and text box; tik, when given, runs on every tick.</remarks>
+        /// <remarks>tik, when given, runs on every tick (e.g. to press a button mid-run).</remarks>
         public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK, Action tik = null)
         {
             Pencere.Durdur();
             List<string> mesajlar = new List<string>();
-            List<Form> acikti = new List<Form>(EnumerableForms());
             Timer t = new Timer();
             t.Interval = 50;
             t.Tick += delegate
@@ -24,15 +22,7 @@ namespace Beyan.Tests
                 if (tik != null) tik();
                 foreach (Form f in new List<Form>(EnumerableForms()))
                 {
-                    if (f.DialogResult != DialogResult.None) continue;
-                    if (f.GetType().Name != "MessageBoxForm")
-                    {
-                        if (!f.Modal || acikti.Contains(f)) continue;
-                        Control[] kutu = f.Controls.Find("textBox1", true);
-                        mesajlar.Add(f.Text + ": " + (kutu.Length > 0 ? kutu[0].Text : ""));
-                        f.DialogResult = DialogResult.OK;
-                        continue;
-                    }
+                    if (f.GetType().Name != "MessageBoxForm") continue;
                     mesajlar.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                     f.DialogResult = cevap;
                 }
