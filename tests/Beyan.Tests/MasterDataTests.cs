@@ -49,15 +49,15 @@ namespace Beyan.Tests
         }
 
         /// <summary>Clicks a ClsForm toolbar button (new, save, cancel, delete, refresh, btnFirst...).</summary>
-        public static List<string> Arac(Form f, string dugme, DialogResult cevap = DialogResult.Yes)
+        public static List<string> Arac(Form f, string dugme)
         {
-            return TestUi.Mesajlar(delegate { Ctl<ToolStrip>(f, "toolStrip1").Items[dugme].PerformClick(); }, cevap);
+            return TestUi.Mesajlar(delegate { Ctl<ToolStrip>(f, "toolStrip1").Items[dugme].PerformClick(); }, DialogResult.Yes);
         }
 
-        /// <summary>Calls the form's handler, e.g. btnPrint_Click, answering its messages.</summary>
-        public static List<string> Tikla(Form f, string handler, DialogResult cevap = DialogResult.Yes, Action tik = null)
+        /// <summary>Calls the form's handler, e.g. btnPrint_Click, answering its messages with Yes.</summary>
+        public static List<string> Tikla(Form f, string handler, Action tik = null)
         {
-            return TestUi.Mesajlar(delegate { TestUi.Cagir(f, handler, null, EventArgs.Empty); }, cevap, tik);
+            return TestUi.Mesajlar(delegate { TestUi.Cagir(f, handler, null, EventArgs.Empty); }, DialogResult.Yes, tik);
         }
 
         public static int Sayi(string sql)

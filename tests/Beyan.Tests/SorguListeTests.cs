@@ -254,7 +254,7 @@ namespace Beyan.Tests
             isaretle(f, sorgu[1], true, false);
             // Yazdırmayı Durdur is pressed while the first return prints
             bool basildi = false;
-            List<string> m = Ekran.Tikla(f, "btnPrint_Click", DialogResult.Yes, delegate
+            List<string> m = Ekran.Tikla(f, "btnPrint_Click", delegate
             {
                 if (basildi || yazilanlar(spool).Length == 0) return;
                 basildi = true;
@@ -277,7 +277,7 @@ namespace Beyan.Tests
                 isaretle(f, sorgu[0], true, true);
                 isaretle(f, sorgu[2], true, false);
                 string hatalar = null;
-                List<string> m = Ekran.Tikla(f, "btnEPosta_Click", DialogResult.Yes, delegate
+                List<string> m = Ekran.Tikla(f, "btnEPosta_Click", delegate
                 {
                     Form h = Application.OpenForms["FrmHataMesaj"];
                     if (h == null || !h.Visible || hatalar != null) return;
