@@ -10,7 +10,8 @@ namespace Beyan.Tests
     /// </summary>
     public static class TestUi
     {
-        public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK)
+        /// <remarks>tik, when given, runs on every tick (e.g. to press a button mid-run).</remarks>
+        public static List<string> Mesajlar(Action islem, DialogResult cevap = DialogResult.OK, Action tik = null)
         {
             Pencere.Durdur();
             List<string> mesajlar = new List<string>();
@@ -18,6 +19,7 @@ namespace Beyan.Tests
             t.Interval = 50;
             t.Tick += delegate
             {
+                if (tik != null) tik();
                 foreach (Form f in new List<Form>(EnumerableForms()))
                 {
                     if (f.GetType().Name != "MessageBoxForm") continue;
