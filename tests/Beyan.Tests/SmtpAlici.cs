@@ -10,13 +10,14 @@ namespace Beyan.Tests
 {
     /// <summary>
     /// A tiny SMTP receiver on a loopback port (a free one unless given): answers one client at a time and keeps the
-    /// DATA of each mail it gets.
+    /// DATA of each mail it gets and the AUTH PLAIN login.
     /// </summary>
     public class SmtpAlici : IDisposable
     {
         private TcpListener dinleyici;
         public int Port;
         public List<string> Mailler = new List<string>();
+        public string Giris = "";
 
         public SmtpAlici(int port = 0)
         {
@@ -52,7 +53,9 @@ namespace Beyan.Tests
             while ((satir = r.ReadLine()) != null)
             {
                 string komut = satir.ToUpperInvariant();
-                if (komut.StartsWith("DATA"))
+                if (komut.StartsWith("EHLO")) { w.WriteLine("250-localhost"); w.WriteLine("250 AUTH PLAIN"); }
+                else if (komut.StartsWith("AUTH PLAIN ")) { Giris = Encoding.UTF8.GetString(Convert.FromBase64String(satir.Substring(11))); w.WriteLine("235 ok"); }
+                else if (komut.StartsWith("DATA"))
                 {
                     w.WriteLine("354 go on");
                     StringBuilder sb = new StringBuilder();

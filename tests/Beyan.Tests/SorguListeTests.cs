@@ -18,58 +18,6 @@ namespace Beyan.Tests
 {
     public class SorguListeTests
     {
-        /// <summary>A small SMTP receiver on loopback: keeps each mail's text and the AUTH PLAIN login.</summary>
-        private sealed class SmtpAlici : IDisposable
-        {
-            private readonly TcpListener dinleyici = new TcpListener(IPAddress.Loopback, 0);
-            public readonly List<string> Postalar = new List<string>();
-            public string Giris = "";
-            public int Port;
-
-            public SmtpAlici()
-            {
-                dinleyici.Start();
-                Port = ((IPEndPoint)dinleyici.LocalEndpoint).Port;
-                Thread t = new Thread(delegate()
-                {
-                    try { while (true) using (TcpClient c = dinleyici.AcceptTcpClient()) oturum(c.GetStream()); }
-                    catch (SocketException) { }
-                    catch (ObjectDisposedException) { }
-                });
-                t.IsBackground = true;
-                t.Start();
-            }
-
-            private void oturum(NetworkStream s)
-            {
-                StreamReader r = new StreamReader(s, Encoding.ASCII);
-                StreamWriter w = new StreamWriter(s, Encoding.ASCII) { NewLine = "\r\n", AutoFlush = true };
-                w.WriteLine("220 test");
-                string satir;
-                while ((satir = r.ReadLine()) != null)
-                {
-                    string k = satir.ToUpperInvariant();
-                    if (k.StartsWith("EHLO")) { w.WriteLine("250-test"); w.WriteLine("250 AUTH PLAIN"); }
-                    else if (k.StartsWith("AUTH PLAIN ")) { Giris = Encoding.UTF8.GetString(Convert.FromBase64String(satir.Substring(11))); w.WriteLine("235 ok"); }
-                    else if (k == "DATA")
-                    {
-                        w.WriteLine("354 devam");
-                        StringBuilder sb = new StringBuilder();
-                        while ((satir = r.ReadLine()) != null && satir != ".") sb.AppendLine(satir);
-                        lock (Postalar) Postalar.Add(sb.ToString());
-                        w.WriteLine("250 ok");
-                    }
-                    else if (k == "QUIT") { w.WriteLine("221 bye"); return; }
-                    else w.WriteLine("250 ok");
-                }
-            }
-
-            public void Dispose()
-            {
-                dinleyici.Stop();
-            }
-        }
-
         // A saved return as FrmSorgu.SaveSorgu writes it after GibBot fetched its PDFs (chosen
         // month 6/2024, period 05/2024), with those PDFs on disk.
         private static int sorguKaydet(string unvan, string vkn, string tip, string beyanId, bool tahakkuk)
@@ -284,8 +232,8 @@ namespace Beyan.Tests
                     hatalar = h.Text + ": " + Ekran.Ctl<TextBox>(h, "textBox1").Text;
                     h.Close();
                 });
-                Assert.Single(alici.Postalar);
-                string posta = alici.Postalar[0];
+                Assert.Single(alici.Mailler);
+                string posta = alici.Mailler[0];
                 Assert.Contains("muhasebe@deneme.test", posta);
                 Assert.Contains("B1_B.pdf", posta);
                 Assert.Contains("B1_T.pdf", posta);
