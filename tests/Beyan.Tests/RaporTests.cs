@@ -21,61 +21,9 @@ namespace Beyan.Tests
 {
     public class RaporTests
     {
-        /// <summary>
-        /// Answers the modal dialogs the code opens, one step per dialog in order, from a WinForms
-        /// timer that runs inside the dialog's message loop.
-        /// </summary>
-        class Diyalog : IDisposable
+        private static Action<Form> Yaz(string metin)
         {
-            private Timer timer = new Timer();
-            private Queue<Action<Form>> adimlar;
-            private Form son;
-
-            public Diyalog(params Action<Form>[] a)
-            {
-                adimlar = new Queue<Action<Form>>(a);
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible);
-                    if (f == null || f == son || adimlar.Count == 0) return;
-                    son = f;
-                    // Run outside the tick: a dialog the step opens needs the timer again.
-                    Action<Form> adim = adimlar.Dequeue();
-                    f.BeginInvoke((MethodInvoker)delegate { adim(f); });
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Dispose(); }
-
-            public static Action<Form> Tikla(string yazi)
-            {
-                return f => Dugmeler(f).First(b => b.Text == yazi).PerformClick();
-            }
-
-            public static Action<Form> DosyaAdi(string yol)
-            {
-                return f =>
-                {
-                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = yol;
-                    ((Button)f.AcceptButton).PerformClick();
-                };
-            }
-
-            public static Action<Form> Yaz(string metin)
-            {
-                return f => { ((FrmInputBox)f).txtInput.Text = metin; ((Button)f.AcceptButton).PerformClick(); };
-            }
-
-            private static IEnumerable<Button> Dugmeler(Control c)
-            {
-                foreach (Control k in c.Controls)
-                {
-                    if (k is Button) yield return (Button)k;
-                    foreach (Button b in Dugmeler(k)) yield return b;
-                }
-            }
+            return f => { ((FrmInputBox)f).txtInput.Text = metin; ((Button)f.AcceptButton).PerformClick(); };
         }
 
         private static List<PageItem> Ogeler(DataDynamics.ActiveReports.ActiveReport rpt, string ad)
@@ -135,7 +83,7 @@ namespace Beyan.Tests
 
             string dosya = Path.Combine(Path.GetTempPath(), "rapor_" + Guid.NewGuid().ToString("N") + ".xls");
             string sonuc;
-            using (new Diyalog(Diyalog.DosyaAdi(dosya)))
+            using (Pencere.Sirayla(Pencere.DosyaKaydet(dosya)))
                 sonuc = Winform.rapor.ActiveReport.SaveToExcel(rpt);
 
             Assert.Equal("İşlem sona erdi. Dosya " + dosya + " adıyla kaydedildi.", sonuc);
@@ -271,11 +219,11 @@ namespace Beyan.Tests
             RaporKriterWin kriter = new RaporKriterWin(frm, 7, grd);
             Assert.Equal(new[] { "Kriter adı boş bırakılamaz!" }, TestUi.Mesajlar(() =>
             {
-                using (new Diyalog(Diyalog.Yaz(""))) kriter.SaveKriter();
+                using (Pencere.Sirayla(Yaz(""))) kriter.SaveKriter();
             }));
             Assert.Equal(new[] { "Kayıt yapıldı" }, TestUi.Mesajlar(() =>
             {
-                using (new Diyalog(Diyalog.Yaz("Aylık"))) kriter.SaveKriter();
+                using (Pencere.Sirayla(Yaz("Aylık"))) kriter.SaveKriter();
             }));
 
             dataTable baslik = DBObject.DB.dataTable("SELECT * FROM SYS_RAP_KRIT");
@@ -287,14 +235,14 @@ namespace Beyan.Tests
             RaporKriterWin.ClearForm(frm, new ArrayList());
             Assert.Equal("", txtAd.ValueData);
             Assert.False(chkAktif.Checked);
-            using (new Diyalog(Diyalog.Tikla("Seç")))
+            using (Pencere.Sirayla(Pencere.Tikla("Seç")))
                 kriter.LoadKriter();
             Assert.Equal("Ali", txtAd.ValueData);
             Assert.Equal("2", drpTur.SelectedValue);
             Assert.True(chkAktif.Checked);
             Assert.Equal("MUKELLEF_AD", ((ListItem)kriter.ListelenecekSahalar[0]).Label);
 
-            using (new Diyalog(Diyalog.Tikla("Seç"), Diyalog.Tikla("Yes"), Diyalog.Tikla("OK")))
+            using (Pencere.Sirayla(Pencere.Tikla("Seç"), Pencere.Tikla("Yes"), Pencere.Tikla("OK")))
                 kriter.DeleteKriter();
             Assert.Equal(0, DBObject.DB.dataTable("SELECT * FROM SYS_RAP_KRIT").Rows.Count);
             Assert.Equal(0, DBObject.DB.dataTable("SELECT * FROM SYS_RAP_KRIT_DETAY").Rows.Count);

@@ -35,11 +35,18 @@ namespace Beyan.Tests
                     if (x.Modal && x.Visible && !"islendi".Equals(x.Tag)) f = x;
                 if (f == null) return;
                 f.Tag = "islendi";
-                if (i < adimlar.Length) adimlar[i++](f);
+                // Run outside the tick: a dialog the step opens needs the timer again.
+                Action<Form> adim = adimlar[i++];
+                f.BeginInvoke((MethodInvoker)delegate { adim(f); });
                 if (i >= adimlar.Length) t.Stop();
             };
             t.Start();
             return t;
+        }
+
+        public static Action<Form> Tikla(string yazi)
+        {
+            return f => Tikla(f, yazi);
         }
 
         public static T Bul<T>(Control c, Func<T, bool> uyan = null) where T : Control
