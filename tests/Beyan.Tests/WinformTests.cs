@@ -99,6 +99,22 @@ namespace Beyan.Tests
     public class WinformTests
     {
         [Fact]
+        public void HtmlReportOpensInViewer()
+        {
+            Form ana = new Form();
+            ana.IsMdiContainer = true;
+            ana.Show();
+            dataTable dt = new dataTable();
+            dt.Columns.Add("idsi", typeof(int));
+            dt.Columns.Add("Ad");
+            dt.Rows.Add(1, "Ali");
+            Winform.lib.WinUtil.HtmlRaporGoster(dt, ana, "Üyeler", "idsi");
+            Winform.forms.HtmlViewer h = (Winform.forms.HtmlViewer)Assert.Single(ana.MdiChildren);
+            Assert.Equal("Üyeler", h.Text);
+            ana.Close();
+        }
+
+        [Fact]
         public void InputBoxGivesTypedTextOrDateAndEmptyOnCancel()
         {
             Pencere.Sirayla(
