@@ -1445,6 +1445,24 @@ def value_type(vals):
 
 # ---------------------------------------------------------------- CREATE/ALTER TABLE
 
+def _references(d, j):
+    """REFERENCES t [(cols)] [ON DELETE/UPDATE action] at token j: its SQLite text and the index after it."""
+    rt = dml_table(d, j + 1)
+    k = j + 2
+    while k < len(d) and d[k].t == ".":
+        k += 2
+    sql = "REFERENCES " + qi(rt)
+    if k < len(d) and d[k].t == "(":
+        c = _close(d, k)
+        sql += " (" + ", ".join(qi(x) for x in _col_name_list(d[k + 1:c])) + ")"
+        k = c + 1
+    while k + 2 < len(d) and d[k].u == "ON":
+        n = 4 if d[k + 2].u in ("NO", "SET") else 3
+        sql += " ON " + " ".join(x.u for x in d[k + 1:k + n])
+        k += n
+    return sql, k
+
+
 def _col_name_list(toks):
     return [unq(a[0]) for a in _args(toks) if a]
 
@@ -1540,24 +1558,8 @@ def create_table(toks, sess):
                     j += 1
                 continue
             if u == "REFERENCES":
-                rt = dml_table(d, j + 1)
-                k = j + 2
-                while k < len(d) and d[k].t == ".":
-                    k += 2
-                ref = ""
-                if k < len(d) and d[k].t == "(":
-                    c = _close(d, k)
-                    ref = "(" + ", ".join(qi(x) for x in _col_name_list(d[k + 1:c])) + ")"
-                    k = c + 1
-                parts.append("REFERENCES %s%s" % (qi(rt), ref))
-                j = k
-                while j + 1 < len(d) and d[j].u == "ON":
-                    if d[j + 2].u in ("NO", "SET"):
-                        parts.append("ON %s %s %s" % (d[j + 1].u, d[j + 2].u, d[j + 3].u))
-                        j += 4
-                    else:
-                        parts.append("ON %s %s" % (d[j + 1].u, d[j + 2].u))
-                        j += 3
+                ref, j = _references(d, j)
+                parts.append(ref)
                 continue
             if u == "CHECK":
                 k = _close(d, j + 1)
@@ -1615,26 +1617,8 @@ def constraint_sql(d, table, identity, sess):
         j += 2
         k = _close(d, j)
         cols = _col_name_list(d[j + 1:k])
-        j = k + 1   # REFERENCES
-        rt = dml_table(d, j + 1)
-        k = j + 2
-        while k < len(d) and d[k].t == ".":
-            k += 2
-        ref = ""
-        if k < len(d) and d[k].t == "(":
-            c = _close(d, k)
-            ref = " (" + ", ".join(qi(x) for x in _col_name_list(d[k + 1:c])) + ")"
-            k = c + 1
-        tail = []
-        while k + 2 < len(d) and d[k].u == "ON":
-            if d[k + 2].u in ("NO", "SET"):
-                tail.append("ON %s %s %s" % (d[k + 1].u, d[k + 2].u, d[k + 3].u))
-                k += 4
-            else:
-                tail.append("ON %s %s" % (d[k + 1].u, d[k + 2].u))
-                k += 3
-        return head + "FOREIGN KEY (" + ", ".join(qi(c) for c in cols) + ") REFERENCES " + qi(rt) + ref + \
-            ("" if not tail else " " + " ".join(tail))
+        ref, _ = _references(d, k + 1)
+        return head + "FOREIGN KEY (" + ", ".join(qi(c) for c in cols) + ") " + ref
     if u == "CHECK":
         k = _close(d, j + 1)
         return head + "CHECK (" + Translator(sess.ctx).plus(d[j + 2:k]) + ")"

@@ -462,8 +462,8 @@ def _close(toks, i):
     raise SqlError(102, "Incorrect syntax near '('.")
 
 
-def _args(toks):
-    """Splits tokens at depth-0 commas."""
+def _split0(toks, is_sep):
+    """Splits tokens at depth-0 separators; is_sep(token, current part) tells a separator."""
     out = [[]]
     d = 0
     for t in toks:
@@ -471,10 +471,16 @@ def _args(toks):
             d += 1
         elif t.t == ")":
             d -= 1
-        if t.t == "," and d == 0:
+        if d == 0 and is_sep(t, out[-1]):
             out.append([])
         else:
             out[-1].append(t)
+    return out
+
+
+def _args(toks):
+    """Splits tokens at depth-0 commas."""
+    out = _split0(toks, lambda t, part: t.t == ",")
     if out == [[]]:
         return []
     return out
@@ -535,19 +541,8 @@ def _is_text_operand(toks, ctx):
 
 
 def _operands(toks):
-    """Splits an expression at depth-0 '+' operators: list of operand token lists, or None."""
-    ops = [[]]
-    d = 0
-    for t in toks:
-        if t.t == "(":
-            d += 1
-        elif t.t == ")":
-            d -= 1
-        if d == 0 and t.k == "op" and t.t == "+" and ops[-1]:
-            ops.append([])
-        else:
-            ops[-1].append(t)
-    return ops
+    """Splits an expression at depth-0 binary '+' operators: list of operand token lists."""
+    return _split0(toks, lambda t, part: t.k == "op" and t.t == "+" and bool(part))
 
 
 def _chain_is_text(toks, ctx):
